@@ -1,0 +1,42 @@
+using System;
+using System.Configuration;
+using System.Data;
+
+using MySql.Data.MySqlClient;
+
+namespace FATCA_Return
+{
+    class ClsQuestionModel
+    {
+        string connectionString = ConfigurationManager.AppSettings["MySqlConnStr"];
+        public int PropPubIntQuestionId { get; set; }
+        public string PropPubStrQuestion { get; set; }
+
+        /// <summary>
+        /// Get from TBLQUESTIONS from Database
+        /// </summary>
+        public DataTable GetQuesttion()
+        {
+            DataSet dsQuestions = new DataSet();
+            DataTable tblRecords = new DataTable();
+
+            try
+            {
+                using (MySqlConnection objConnection = new MySqlConnection(connectionString))
+                {
+                    objConnection.Open();
+
+                    using (MySqlCommand objMySqlCommand = new MySqlCommand("SELECT * FROM TBLQUESTIONS", objConnection))
+                    {
+                        MySqlDataAdapter sda = new MySqlDataAdapter("SELECT * FROM TBLQUESTIONS", objConnection);
+
+                        tblRecords.Load(objMySqlCommand.ExecuteReader());
+                    }
+                }
+            }
+            catch (Exception) { }
+            finally { }
+            return tblRecords;
+        }//GetQuestion
+    }
+}
