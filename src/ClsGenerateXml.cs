@@ -7,7 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Configuration;
 using FATCA_Return.XMLClasses;
-using ValidationLib;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 

@@ -2,6 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Configuration;
 using System.Management;
+using CommonClass;
 
 namespace FATCA_Return
 {

@@ -1,5 +1,3 @@
-using FATCA_Return.XMLClasses.IndividualDetails;
-using FATCA_Return.XMLClasses.OrganDetails;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
