@@ -33,7 +33,7 @@ namespace FATCA_Return
                     using (MySqlCommand objMySqlCommand = new MySqlCommand("SELECT COUNT(*) FROM UserDetails WHERE LOGINID=@LID AND PASSWORD = @PWD", objConnection))
                     {
                         objMySqlCommand.Parameters.AddWithValue("@LID", LoginId);
-                        objMySqlCommand.Parameters.AddWithValue("@PWD", EncryptDecrypt.Encrypt(Password.Trim(), "<PASSWORD_ENCRYPTION_KEY>"));
+                        objMySqlCommand.Parameters.AddWithValue("@PWD", EncryptDecrypt.Encrypt(Password.Trim(), "YOUR_ENCRYPTION_KEY"));
                         objMySqlCommand.CommandType = System.Data.CommandType.Text;
                         int query_result = Convert.ToInt32(objMySqlCommand.ExecuteScalar());
 
