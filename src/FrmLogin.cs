@@ -1,0 +1,40 @@
+using System;
+using System.Windows.Forms;
+
+namespace FATCA_Return
+{
+    public partial class FrmLogin : Form
+    {
+        /// <summary>
+        /// Login id of the signed-in user, read by the generation, validation and logging classes.
+        /// </summary>
+        public static string UserId;
+
+        public FrmLogin()
+        {
+            InitializeComponent();
+        }
+
+        private void BtnLogin_Click(object sender, EventArgs e)
+        {
+            if (TxtLoginId.Text.Trim() == string.Empty || TxtPassword.Text == string.Empty)
+            {
+                MessageBox.Show("Please enter the login id and the password.", "Login", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            ClsLoginModel objLogin = new ClsLoginModel();
+            objLogin.LoginId = TxtLoginId.Text.Trim();
+            objLogin.Password = TxtPassword.Text;
+            if (objLogin.FunPubBoolUserAuthentication())
+            {
+                UserId = objLogin.LoginId;
+                DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                MessageBox.Show("The login id or password is wrong.", "Login", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+    }
+}
