@@ -54,9 +54,9 @@ namespace FATCA_Return
             // 
             this.TxtOldPassword.Location = new System.Drawing.Point(130, 12);
             this.TxtOldPassword.Name = "TxtOldPassword";
-            this.TxtOldPassword.PasswordChar = '*';
             this.TxtOldPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtOldPassword.TabIndex = 1;
+            this.TxtOldPassword.UseSystemPasswordChar = true;
             // 
             // LblNewPassword
             // 
@@ -71,9 +71,9 @@ namespace FATCA_Return
             // 
             this.TxtNewPassword.Location = new System.Drawing.Point(130, 42);
             this.TxtNewPassword.Name = "TxtNewPassword";
-            this.TxtNewPassword.PasswordChar = '*';
             this.TxtNewPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtNewPassword.TabIndex = 3;
+            this.TxtNewPassword.UseSystemPasswordChar = true;
             // 
             // LblConfirmPassword
             // 
@@ -88,9 +88,9 @@ namespace FATCA_Return
             // 
             this.TxtConfirmPassword.Location = new System.Drawing.Point(130, 72);
             this.TxtConfirmPassword.Name = "TxtConfirmPassword";
-            this.TxtConfirmPassword.PasswordChar = '*';
             this.TxtConfirmPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtConfirmPassword.TabIndex = 5;
+            this.TxtConfirmPassword.UseSystemPasswordChar = true;
             // 
             // LblQuestion
             // 
@@ -156,7 +156,7 @@ namespace FATCA_Return
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "FrmChangePassword";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Change Password";
             this.ResumeLayout(false);
             this.PerformLayout();

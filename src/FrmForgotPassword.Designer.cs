@@ -102,9 +102,9 @@ namespace FATCA_Return
             // 
             this.TxtNewPassword.Location = new System.Drawing.Point(130, 102);
             this.TxtNewPassword.Name = "TxtNewPassword";
-            this.TxtNewPassword.PasswordChar = '*';
             this.TxtNewPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtNewPassword.TabIndex = 7;
+            this.TxtNewPassword.UseSystemPasswordChar = true;
             // 
             // BtnSubmit
             // 
@@ -134,7 +134,7 @@ namespace FATCA_Return
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "FrmForgotPassword";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Forgot Password";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -33,6 +33,8 @@ namespace FATCA_Return
             this.LblPassword = new System.Windows.Forms.Label();
             this.TxtPassword = new System.Windows.Forms.TextBox();
             this.BtnLogin = new System.Windows.Forms.Button();
+            this.BtnNewUser = new System.Windows.Forms.Button();
+            this.BtnForgotPassword = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // LblLoginId
@@ -78,12 +80,34 @@ namespace FATCA_Return
             this.BtnLogin.UseVisualStyleBackColor = true;
             this.BtnLogin.Click += new System.EventHandler(this.BtnLogin_Click);
             // 
+            // BtnNewUser
+            // 
+            this.BtnNewUser.Location = new System.Drawing.Point(20, 130);
+            this.BtnNewUser.Name = "BtnNewUser";
+            this.BtnNewUser.Size = new System.Drawing.Size(130, 25);
+            this.BtnNewUser.TabIndex = 5;
+            this.BtnNewUser.Text = "New User";
+            this.BtnNewUser.UseVisualStyleBackColor = true;
+            this.BtnNewUser.Click += new System.EventHandler(this.BtnNewUser_Click);
+            // 
+            // BtnForgotPassword
+            // 
+            this.BtnForgotPassword.Location = new System.Drawing.Point(180, 130);
+            this.BtnForgotPassword.Name = "BtnForgotPassword";
+            this.BtnForgotPassword.Size = new System.Drawing.Size(130, 25);
+            this.BtnForgotPassword.TabIndex = 6;
+            this.BtnForgotPassword.Text = "Forgot Password";
+            this.BtnForgotPassword.UseVisualStyleBackColor = true;
+            this.BtnForgotPassword.Click += new System.EventHandler(this.BtnForgotPassword_Click);
+            // 
             // FrmLogin
             // 
             this.AcceptButton = this.BtnLogin;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(340, 170);
+            this.Controls.Add(this.BtnForgotPassword);
+            this.Controls.Add(this.BtnNewUser);
             this.Controls.Add(this.BtnLogin);
             this.Controls.Add(this.TxtPassword);
             this.Controls.Add(this.LblPassword);
@@ -106,5 +130,7 @@ namespace FATCA_Return
         private System.Windows.Forms.Label LblPassword;
         private System.Windows.Forms.TextBox TxtPassword;
         private System.Windows.Forms.Button BtnLogin;
+        private System.Windows.Forms.Button BtnNewUser;
+        private System.Windows.Forms.Button BtnForgotPassword;
     }
 }

@@ -36,5 +36,21 @@ namespace FATCA_Return
                 MessageBox.Show("The login id or password is wrong.", "Login", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
+
+        private void BtnNewUser_Click(object sender, EventArgs e)
+        {
+            using (FrmNewUser objFrmNewUser = new FrmNewUser())
+            {
+                objFrmNewUser.ShowDialog();
+            }
+        }
+
+        private void BtnForgotPassword_Click(object sender, EventArgs e)
+        {
+            using (FrmForgotPassword objFrmForgotPassword = new FrmForgotPassword())
+            {
+                objFrmForgotPassword.ShowDialog();
+            }
+        }
     }
 }

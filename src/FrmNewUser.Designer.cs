@@ -84,9 +84,9 @@ namespace FATCA_Return
             // 
             this.TxtPassword.Location = new System.Drawing.Point(130, 72);
             this.TxtPassword.Name = "TxtPassword";
-            this.TxtPassword.PasswordChar = '*';
             this.TxtPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtPassword.TabIndex = 5;
+            this.TxtPassword.UseSystemPasswordChar = true;
             // 
             // LblConfirmPassword
             // 
@@ -101,9 +101,9 @@ namespace FATCA_Return
             // 
             this.TxtConfirmPassword.Location = new System.Drawing.Point(130, 102);
             this.TxtConfirmPassword.Name = "TxtConfirmPassword";
-            this.TxtConfirmPassword.PasswordChar = '*';
             this.TxtConfirmPassword.Size = new System.Drawing.Size(250, 20);
             this.TxtConfirmPassword.TabIndex = 7;
+            this.TxtConfirmPassword.UseSystemPasswordChar = true;
             // 
             // BtnCreate
             // 
@@ -133,7 +133,7 @@ namespace FATCA_Return
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "FrmNewUser";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "New User";
             this.ResumeLayout(false);
             this.PerformLayout();
