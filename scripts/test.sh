@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Builds the program and runs all tests on this machine: installs mono-complete, mariadb-server, xvfb
-# and gcc with apt-get where they are missing, starts MariaDB (test database fatca_test) and Xvfb.
+# Builds the program and runs all tests on this machine: installs mono-complete, mariadb-server, xvfb,
+# gcc and libx11-dev with apt-get where they are missing, starts MariaDB (test database fatca_test) and Xvfb.
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
 
@@ -9,6 +9,7 @@ command -v mono >/dev/null || missing+=(mono-complete)
 command -v mariadbd >/dev/null || missing+=(mariadb-server)
 command -v Xvfb >/dev/null || missing+=(xvfb)
 command -v gcc >/dev/null || missing+=(gcc)
+[ -e /usr/include/X11/Xlib.h ] || missing+=(libx11-dev)
 if [ ${#missing[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null

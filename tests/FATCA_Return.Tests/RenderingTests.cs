@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Reflection;
 using ClosedXML.Excel;
 using Xunit;
 
@@ -10,16 +9,6 @@ namespace FATCA_Return.Tests
 {
     public class RenderingTests
     {
-        // The job appends the Path setting straight to BaseDirectory, which ends with '/' in the
-        // program's own domain under Mono but not in the domain xunit makes for the tests. This
-        // gives the test domain the program's form.
-        static RenderingTests()
-        {
-            if (!AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
-                ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .GetValue(AppDomain.CurrentDomain, null)).ApplicationBase += "/";
-        }
-
         // A Form 61B statement with two account reports: an individual holder under the first, a
         // legal entity holder and a controlling person under the second. The default namespace
         // puts the unprefixed children in the form61b namespace, as the generator's prefixes do.
