@@ -37,6 +37,7 @@ namespace FATCA_Return
             this.TxtFileName = new System.Windows.Forms.TextBox();
             this.BtnGenerate = new System.Windows.Forms.Button();
             this.BtnRender = new System.Windows.Forms.Button();
+            this.BtnChangePassword = new System.Windows.Forms.Button();
             this.PrgProgress = new System.Windows.Forms.ProgressBar();
             this.LblStatus = new System.Windows.Forms.Label();
             this.BgwGenerate = new System.ComponentModel.BackgroundWorker();
@@ -123,6 +124,16 @@ namespace FATCA_Return
             this.BtnRender.UseVisualStyleBackColor = true;
             this.BtnRender.Click += new System.EventHandler(this.BtnRender_Click);
             // 
+            // BtnChangePassword
+            // 
+            this.BtnChangePassword.Location = new System.Drawing.Point(400, 124);
+            this.BtnChangePassword.Name = "BtnChangePassword";
+            this.BtnChangePassword.Size = new System.Drawing.Size(135, 25);
+            this.BtnChangePassword.TabIndex = 11;
+            this.BtnChangePassword.Text = "Change Password...";
+            this.BtnChangePassword.UseVisualStyleBackColor = true;
+            this.BtnChangePassword.Click += new System.EventHandler(this.BtnChangePassword_Click);
+            // 
             // PrgProgress
             // 
             this.PrgProgress.Location = new System.Drawing.Point(20, 166);
@@ -159,6 +170,7 @@ namespace FATCA_Return
             this.ClientSize = new System.Drawing.Size(560, 225);
             this.Controls.Add(this.LblStatus);
             this.Controls.Add(this.PrgProgress);
+            this.Controls.Add(this.BtnChangePassword);
             this.Controls.Add(this.BtnRender);
             this.Controls.Add(this.BtnGenerate);
             this.Controls.Add(this.TxtFileName);
@@ -190,6 +202,7 @@ namespace FATCA_Return
         private System.Windows.Forms.TextBox TxtFileName;
         private System.Windows.Forms.Button BtnGenerate;
         private System.Windows.Forms.Button BtnRender;
+        private System.Windows.Forms.Button BtnChangePassword;
         private System.Windows.Forms.ProgressBar PrgProgress;
         private System.Windows.Forms.Label LblStatus;
         private System.ComponentModel.BackgroundWorker BgwGenerate;

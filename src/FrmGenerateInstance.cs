@@ -103,6 +103,14 @@ namespace FATCA_Return
             new ClsRendering().XmlToExcelRendering(strFiles[0], strFiles[1], (BackgroundWorker)sender);
         }
 
+        private void BtnChangePassword_Click(object sender, EventArgs e)
+        {
+            using (FrmChangePassword objChangePassword = new FrmChangePassword())
+            {
+                objChangePassword.ShowDialog(this);
+            }
+        }
+
         private void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             PrgProgress.Value = e.ProgressPercentage;
