@@ -13,7 +13,7 @@ namespace FATCA_Return
         {
             try
             {
-                DirectoryInfo dinfo = new DirectoryInfo(ConfigurationSettings.AppSettings["XmlDataBasePath"] + "\\" + ReportId);
+                DirectoryInfo dinfo = new DirectoryInfo(ConfigurationSettings.AppSettings["XmlDataBasePath"] + "/" + ReportId);
                 FileInfo[] Files = dinfo.GetFiles("*.xml");
                 
                 var query = from fil in Files

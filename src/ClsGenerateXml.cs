@@ -31,10 +31,10 @@ namespace FATCA_Return
                 string strReportName = objReport.PropPubStrReportName;
 
                 //Getting XSD file Path from FATCA folder
-                string XSDPathModified = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + @"\" + "Form61B_Modified.xsd";
-                string XSDPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + @"\" + objReport.PropPubStrXSDFile;
-                string XSDPath1 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + @"\" + objReport.PropPubStrXSDFileSecondary;
-                string XSDPath3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + @"\" + "EnumTypes.xsd";
+                string XSDPathModified = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "Form61B_Modified.xsd";
+                string XSDPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFile;
+                string XSDPath1 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFileSecondary;
+                string XSDPath3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "EnumTypes.xsd";
 
                 //Getting Queries for Genreating XML files from database
                 IEnumerable<ClsQuery> objQueries = new ClsQuerries(ReportId).FunPubSelectAll();
@@ -71,8 +71,8 @@ namespace FATCA_Return
 
                 // Generated files are kept in a per-return folder under the configured
                 // XmlDataBasePath. The working copy carries a _Temp suffix until validation.
-                string strFolderPath = ConfigurationManager.AppSettings["XmlDataBasePath"] + "\\" + FrmGenerateInstance.ReturnID;
-                string OutputFilePath = strFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + "_Temp.xml";
+                string strFolderPath = ConfigurationManager.AppSettings["XmlDataBasePath"] + "/" + FrmGenerateInstance.ReturnID;
+                string OutputFilePath = strFolderPath + "/" + FrmGenerateInstance.strOuputFileName + "_Temp.xml";
                 // The temp file is opened in Append mode further down, so any leftover file from
                 // an earlier run must be removed first or the new document would be appended after
                 // the old one.
@@ -199,7 +199,7 @@ namespace FATCA_Return
                 DateTime time = DateTime.Now;
                 timestamp = time.ToString("yyyyMMddHHmmss");
 
-                string newFile = strFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml";
+                string newFile = strFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml";
 
                 //Validation using xsd (New Method for Validation)
                 BGWorker.ReportProgress(70, "Validating Against Schema Files !");
@@ -221,8 +221,8 @@ namespace FATCA_Return
 
                     // File.Copy without an overwrite flag throws if the target already exists, so
                     // an existing copy is deleted first.
-                    if (File.Exists(OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml"))
-                        File.Delete(OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml");
+                    if (File.Exists(OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml"))
+                        File.Delete(OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml");
 
                     // File.Move throws if the destination exists, so a previous final file is
                     // removed before the rename.
@@ -233,7 +233,7 @@ namespace FATCA_Return
                     // without it.
                     File.Move(OutputFilePath, newFile);
 
-                    File.Copy(newFile, OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml");
+                    File.Copy(newFile, OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml");
 
                     MessageBox.Show("Error In Schema Validation,Please refer xml output file for Error Rectification !",
                         "Schema Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -242,24 +242,24 @@ namespace FATCA_Return
                 }
                 BGWorker.ReportProgress(100, "XML File Generated Successfully !");
 
-                if (File.Exists(OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml"))
-                    File.Delete(OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml");
+                if (File.Exists(OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml"))
+                    File.Delete(OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml");
 
                 if (File.Exists(newFile))
                     File.Delete(newFile);
 
                 File.Move(OutputFilePath, newFile);
 
-                File.Copy(newFile, OutputFolderPath + "\\" + FrmGenerateInstance.strOuputFileName + ".xml");
+                File.Copy(newFile, OutputFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml");
 
                 // Error files left by an earlier failed run are removed once the output passes
                 // validation, and their database records are removed just below under the same
                 // names.
-                if (File.Exists(strFolderPath + "\\" + "ErrorFile_" + FrmGenerateInstance.strOuputFileName + ".xml"))
-                    File.Delete(strFolderPath + "\\" + "ErrorFile_" + FrmGenerateInstance.strOuputFileName + ".xml");
+                if (File.Exists(strFolderPath + "/" + "ErrorFile_" + FrmGenerateInstance.strOuputFileName + ".xml"))
+                    File.Delete(strFolderPath + "/" + "ErrorFile_" + FrmGenerateInstance.strOuputFileName + ".xml");
 
-                if (File.Exists(strFolderPath + "\\" + "SchemaError(s)_" + FrmGenerateInstance.strOuputFileName + ".xml"))
-                    File.Delete(strFolderPath + "\\" + "SchemaError(s)_" + FrmGenerateInstance.strOuputFileName + ".xml");
+                if (File.Exists(strFolderPath + "/" + "SchemaError(s)_" + FrmGenerateInstance.strOuputFileName + ".xml"))
+                    File.Delete(strFolderPath + "/" + "SchemaError(s)_" + FrmGenerateInstance.strOuputFileName + ".xml");
 
                 ClsAddInstanceInfoInDB objInstanceInfo = new ClsAddInstanceInfoInDB();
                 objInstanceInfo.FunRemoveFileInfo(FrmGenerateInstance.strOuputFileName + ".xml",

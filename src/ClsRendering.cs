@@ -40,11 +40,11 @@ namespace FATCA_Return
 
             try
             {
-                // The Path setting is appended as it stands, so it must end with a backslash for
+                // The Path setting is appended as it stands, so it must end with a '/' for
                 // the template path to resolve.
                 string sTemplateFilePath = AppDomain.CurrentDomain.BaseDirectory.ToString() +
                                            System.Configuration.ConfigurationManager.AppSettings["Path"] +
-                                           @"1001\FORM16B Rendering.xlsx";
+                                           @"1001/FORM16B Rendering.xlsx";
                 myExcelApplication = new Excel.ApplicationClass();
                 // The template is opened with links not updated and the read-only recommendation
                 // ignored. Only the in-memory copy is changed.

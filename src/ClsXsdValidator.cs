@@ -99,7 +99,7 @@ namespace FATCA_Return
          private void writeErrorFile(List<ClsErrorMsg> ErrorList)
         {
             string dt = System.DateTime.Now.ToString().Replace('/', '_').Replace(':', '_');
-            string TempErrXmlPath =  ConfigurationSettings.AppSettings["XmlDataBasePath"]+ "\\" + FrmGenerateInstance.ReturnID + "\\SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml";
+            string TempErrXmlPath =  ConfigurationSettings.AppSettings["XmlDataBasePath"]+ "/" + FrmGenerateInstance.ReturnID + "/SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml";
 
 
             try
@@ -120,11 +120,11 @@ namespace FATCA_Return
 
                 xDoc.Save(TempErrXmlPath);
 
-                if (File.Exists(FrmGenerateInstance.TxtOutputPathText + "\\SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml"))
+                if (File.Exists(FrmGenerateInstance.TxtOutputPathText + "/SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml"))
                 {
-                    File.Delete(FrmGenerateInstance.TxtOutputPathText + "\\SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml");
+                    File.Delete(FrmGenerateInstance.TxtOutputPathText + "/SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml");
                 }
-                File.Copy(TempErrXmlPath, FrmGenerateInstance.TxtOutputPathText + "\\SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml");
+                File.Copy(TempErrXmlPath, FrmGenerateInstance.TxtOutputPathText + "/SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml");
 
                 //Add File into DB
                 ClsAddInstanceInfoInDB objClsAddInstanceInfoInDB = new ClsAddInstanceInfoInDB();
