@@ -18,7 +18,10 @@ fi
 FATCA_DB=fatca_test "$top/scripts/start-mariadb.sh"
 
 if [ -z "${DISPLAY:-}" ]; then
-    [ -e /tmp/.X99-lock ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; }
+    if ! { [ -e /tmp/.X99-lock ] && kill -0 "$(tr -d ' ' </tmp/.X99-lock)" 2>/dev/null; }; then
+        Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+        sleep 1
+    fi
     export DISPLAY=:99
 fi
 

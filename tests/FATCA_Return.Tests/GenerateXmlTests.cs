@@ -14,7 +14,7 @@ namespace FATCA_Return.Tests
     public class GenerateXmlTests
     {
         static readonly XNamespace F = "http://incometaxindiaefiling.gov.in/Form61B";
-        static readonly string DataFolder = ConfigurationManager.AppSettings["XmlDataBasePath"] + "/1001";
+        internal static readonly string DataFolder = ConfigurationManager.AppSettings["XmlDataBasePath"] + "/1001";
         static readonly string ChosenFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Chosen");
 
         [Fact]
@@ -69,7 +69,7 @@ namespace FATCA_Return.Tests
         }
 
         /// <summary>Runs the job as FrmGenerateInstance joins it.</summary>
-        static void Generate(string fileName)
+        internal static void Generate(string fileName)
         {
             FrmLogin.UserId = "tester";
             FrmGenerateInstance.ReturnID = "1001";
@@ -100,7 +100,7 @@ namespace FATCA_Return.Tests
         /// A return with all required values: account 1 with an individual holder, account 2 with
         /// a legal entity holder and its controlling person.
         /// </summary>
-        static void InsertReturn()
+        internal static void InsertReturn()
         {
             foreach (string table in new[] { "CreationInfo", "PartAStatementDetails", "PartBReportDetails", "IndividualDtls", "LegalEntityDtls", "ControlPersonDtls" })
                 TestDb.Exec("DELETE FROM " + table);
