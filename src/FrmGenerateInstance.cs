@@ -136,7 +136,10 @@ namespace FATCA_Return
             BtnGenerate.Enabled = !busy;
             BtnRender.Enabled = !busy;
             if (busy)
+            {
                 PrgProgress.Value = 0;
+                LblStatus.Text = string.Empty;
+            }
         }
     }
 }
