@@ -29,7 +29,12 @@ namespace FATCA_Return
             if (objLogin.FunPubBoolUserAuthentication())
             {
                 UserId = objLogin.LoginId;
-                DialogResult = DialogResult.OK;
+                Hide();
+                using (FrmGenerateInstance objFrmGenerateInstance = new FrmGenerateInstance())
+                {
+                    objFrmGenerateInstance.ShowDialog();
+                }
+                Close();
             }
             else
             {

@@ -31,12 +31,8 @@ namespace FATCA_Return
                     return;
             }
 
-            using (FrmLogin objLogin = new FrmLogin())
-            {
-                if (objLogin.ShowDialog() != DialogResult.OK)
-                    return;
-            }
-            Application.Run(new FrmGenerateInstance());
+            // A successful login opens the main window.
+            Application.Run(new FrmLogin());
         }
     }
 }
