@@ -101,14 +101,14 @@ namespace FATCA_Return
                 // and Copy touch the file.
                 using (FileStream stream = File.Open(OutputFilePath, FileMode.Append))
                 {
-                    byte[] array = Encoding.ASCII.GetBytes(sb.ToString());
+                    byte[] array = Encoding.UTF8.GetBytes(sb.ToString());
                     using (MemoryStream ms = new MemoryStream(array))
                     {
                         ms.CopyTo(stream);
                     }
                     // Part A is closed before any Part B rows are written. With no Part B rows,
                     // the file holds only Part A inside the root element.
-                    byte[] Partarr = Encoding.ASCII.GetBytes("</form61b:PartAStatementDetails>\n");
+                    byte[] Partarr = Encoding.UTF8.GetBytes("</form61b:PartAStatementDetails>\n");
                     using (MemoryStream mspart = new MemoryStream(Partarr))
                     {
                         mspart.CopyTo(stream);
@@ -119,12 +119,12 @@ namespace FATCA_Return
                     BGWorker.ReportProgress(55, "XML Generation in Process . . . !");
                     foreach (DataRow dr in dtPartBDetails.Rows)
                     {
-                        byte[] startarr = Encoding.ASCII.GetBytes("<form61b:PartBReportDetails>\n");
+                        byte[] startarr = Encoding.UTF8.GetBytes("<form61b:PartBReportDetails>\n");
                         using (MemoryStream msstart = new MemoryStream(startarr))
                         {
                             msstart.CopyTo(stream);
                         }
-                        byte[] PartBarr = Encoding.ASCII.GetBytes(GetPartBXML(dr).ToString());
+                        byte[] PartBarr = Encoding.UTF8.GetBytes(GetPartBXML(dr).ToString());
                         using (MemoryStream msPartB = new MemoryStream(PartBarr))
                         {
                             msPartB.CopyTo(stream);
@@ -137,15 +137,14 @@ namespace FATCA_Return
                         // as individual holders, then legal entities, then control persons, and
                         // the schema check below sees them in that order.
                         DataRow[] drIndDtls = dtAccountHolder.Select("PartBReportDetails_Id = '" + strPartBId + "'");
-                        DataRow[] drAccDtls = dtAccountHolder.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
                         foreach (DataRow dr1 in drIndDtls)
                         {
                             IndividualDtls IndDtls = new IndividualDtls();
-                            IndDtls.Setvalue(dr1, drAccDtls);
+                            IndDtls.Setvalue(dr1, new[] { dr1 });
                             // Each individual or legal-entity holder is written inside its own
                             // AccountHolder element.
-                            byte[] individualArr = Encoding.ASCII.GetBytes("<form61b:AccountHolder>\n" + IndDtls.GetXml() + "</form61b:AccountHolder>\n");
+                            byte[] individualArr = Encoding.UTF8.GetBytes("<form61b:AccountHolder>\n" + IndDtls.GetXml() + "</form61b:AccountHolder>\n");
                             using (MemoryStream msIndividual = new MemoryStream(individualArr))
                             {
                                 msIndividual.CopyTo(stream);
@@ -153,13 +152,12 @@ namespace FATCA_Return
                         }
 
                         DataRow[] drLegalDtls = dtLegalEntityDtls.Select("PartBReportDetails_Id = '" + strPartBId + "'");
-                        DataRow[] drAccDtls2 = dtLegalEntityDtls.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
                         foreach (DataRow dr2 in drLegalDtls)
                         {
                             LegalEntityDtls LegalDtls = new LegalEntityDtls();
-                            LegalDtls.Setvalue(dr2, drAccDtls2);
-                            byte[] individualArr = Encoding.ASCII.GetBytes("<form61b:AccountHolder>\n" + LegalDtls.GetXml() + "</form61b:AccountHolder>\n");
+                            LegalDtls.Setvalue(dr2, new[] { dr2 });
+                            byte[] individualArr = Encoding.UTF8.GetBytes("<form61b:AccountHolder>\n" + LegalDtls.GetXml() + "</form61b:AccountHolder>\n");
                             using (MemoryStream msIndividual = new MemoryStream(individualArr))
                             {
                                 msIndividual.CopyTo(stream);
@@ -167,27 +165,26 @@ namespace FATCA_Return
                         }
 
                         DataRow[] drControlInd = dtControlPerson.Select("PartBReportDetails_Id = '" + strPartBId + "'");
-                        DataRow[] drControlLegal = dtControlPerson.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
                         foreach (DataRow dr2 in drControlInd)
                         {
                             ControlPersonDtls ControlPerson = new ControlPersonDtls();
-                            ControlPerson.Setvalue(dr2, drControlLegal);
-                            byte[] individualArr = Encoding.ASCII.GetBytes(ControlPerson.GetXml());
+                            ControlPerson.Setvalue(dr2, new[] { dr2 });
+                            byte[] individualArr = Encoding.UTF8.GetBytes(ControlPerson.GetXml());
                             using (MemoryStream msIndividual = new MemoryStream(individualArr))
                             {
                                 msIndividual.CopyTo(stream);
                             }
                         }
 
-                        byte[] endarr = Encoding.ASCII.GetBytes("</form61b:PartBReportDetails>\n");
+                        byte[] endarr = Encoding.UTF8.GetBytes("</form61b:PartBReportDetails>\n");
                         using (MemoryStream msend = new MemoryStream(endarr))
                         {
                             msend.CopyTo(stream);
                         }
                     }
                     //Part B End
-                    byte[] reportid = Encoding.ASCII.GetBytes("</form61b:FORM61B>");
+                    byte[] reportid = Encoding.UTF8.GetBytes("</form61b:FORM61B>");
                     using (MemoryStream ms1 = new MemoryStream(reportid))
                     {
                         ms1.CopyTo(stream);

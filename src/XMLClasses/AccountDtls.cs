@@ -1,4 +1,5 @@
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -82,18 +83,18 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:AccountDtls>\n");
-            sb.Append("\t<form61b:AcctCatg>" + AcctCategory + "</form61b:AcctCatg>\n");
-            sb.Append("\t<form61b:AcctType>" + AcctType + "</form61b:AcctType>\n");
-            sb.Append("\t<form61b:CurrCode>" + currCode + "</form61b:CurrCode>\n");
-            sb.Append("\t<form61b:AccountNumber>" + AccountNumber + "</form61b:AccountNumber>\n");
-            sb.Append("\t<form61b:AcctNumType>" + AcctNumType + "</form61b:AcctNumType>\n");
-            sb.Append("\t<form61b:AccountHolderName>" + AccountHolderName + "</form61b:AccountHolderName>\n");
-            sb.Append("\t<form61b:AcctStatus>" + AcctStatus + "</form61b:AcctStatus>\n");
-            sb.Append("\t<form61b:AcctTreatment>" + AcctTreatment + "</form61b:AcctTreatment>\n");
-            sb.Append("\t<form61b:SelfCertification>" + SelfCertification + "</form61b:SelfCertification>\n");
-            sb.Append("\t<form61b:DocumentStatus>" + DocumentStatus + "</form61b:DocumentStatus>\n");
+            sb.Append("\t<form61b:AcctCatg>" + SecurityElement.Escape(AcctCategory) + "</form61b:AcctCatg>\n");
+            sb.Append("\t<form61b:AcctType>" + SecurityElement.Escape(AcctType) + "</form61b:AcctType>\n");
+            sb.Append("\t<form61b:CurrCode>" + SecurityElement.Escape(currCode) + "</form61b:CurrCode>\n");
+            sb.Append("\t<form61b:AccountNumber>" + SecurityElement.Escape(AccountNumber) + "</form61b:AccountNumber>\n");
+            sb.Append("\t<form61b:AcctNumType>" + SecurityElement.Escape(AcctNumType) + "</form61b:AcctNumType>\n");
+            sb.Append("\t<form61b:AccountHolderName>" + SecurityElement.Escape(AccountHolderName) + "</form61b:AccountHolderName>\n");
+            sb.Append("\t<form61b:AcctStatus>" + SecurityElement.Escape(AcctStatus) + "</form61b:AcctStatus>\n");
+            sb.Append("\t<form61b:AcctTreatment>" + SecurityElement.Escape(AcctTreatment) + "</form61b:AcctTreatment>\n");
+            sb.Append("\t<form61b:SelfCertification>" + SecurityElement.Escape(SelfCertification) + "</form61b:SelfCertification>\n");
+            sb.Append("\t<form61b:DocumentStatus>" + SecurityElement.Escape(DocumentStatus) + "</form61b:DocumentStatus>\n");
             if (ClosureDate != null && ClosureDate != "")
-                sb.Append("\t<form61b:ClosureDate>" + ClosureDate + "</form61b:ClosureDate>\n");
+                sb.Append("\t<form61b:ClosureDate>" + SecurityElement.Escape(ClosureDate) + "</form61b:ClosureDate>\n");
             sb.Append("</form61b:AccountDtls>\n");
             return sb.ToString();
         }

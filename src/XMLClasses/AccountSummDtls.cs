@@ -1,4 +1,5 @@
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -58,19 +59,19 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:AccountSummDtls>\n");
-            sb.Append("\t<form61b:AccountBalance>" + AccountBalance + "</form61b:AccountBalance>\n");
+            sb.Append("\t<form61b:AccountBalance>" + SecurityElement.Escape(AccountBalance) + "</form61b:AccountBalance>\n");
             if (IntPaidOrCred != null && IntPaidOrCred != "")
-                sb.Append("\t<form61b:IntPaidOrCred>" + IntPaidOrCred + "</form61b:IntPaidOrCred>\n");
+                sb.Append("\t<form61b:IntPaidOrCred>" + SecurityElement.Escape(IntPaidOrCred) + "</form61b:IntPaidOrCred>\n");
             if (DivPaidOrCred != null && DivPaidOrCred != "")
-                sb.Append("\t<form61b:DivPaidOrCred>" + DivPaidOrCred + "</form61b:DivPaidOrCred>\n");
+                sb.Append("\t<form61b:DivPaidOrCred>" + SecurityElement.Escape(DivPaidOrCred) + "</form61b:DivPaidOrCred>\n");
             if (SaleOfProperty != null && SaleOfProperty != "")
-                sb.Append("\t<form61b:SaleOfProperty>" + SaleOfProperty + "</form61b:SaleOfProperty>\n");
+                sb.Append("\t<form61b:SaleOfProperty>" + SecurityElement.Escape(SaleOfProperty) + "</form61b:SaleOfProperty>\n");
             if (OthIncPaidOrCred != null && OthIncPaidOrCred != "")
-                sb.Append("\t<form61b:OthIncPaidOrCred>" + OthIncPaidOrCred + "</form61b:OthIncPaidOrCred>\n");
+                sb.Append("\t<form61b:OthIncPaidOrCred>" + SecurityElement.Escape(OthIncPaidOrCred) + "</form61b:OthIncPaidOrCred>\n");
             if (AmtCredToAcc != null && AmtCredToAcc != "")
-                sb.Append("\t<form61b:AmtCredToAcc>" + AmtCredToAcc + "</form61b:AmtCredToAcc>\n");
+                sb.Append("\t<form61b:AmtCredToAcc>" + SecurityElement.Escape(AmtCredToAcc) + "</form61b:AmtCredToAcc>\n");
             if (AmtDebtToAcc != null && AmtDebtToAcc != "")
-                sb.Append("\t<form61b:AmtDebtToAcc>" + AmtDebtToAcc + "</form61b:AmtDebtToAcc>\n");
+                sb.Append("\t<form61b:AmtDebtToAcc>" + SecurityElement.Escape(AmtDebtToAcc) + "</form61b:AmtDebtToAcc>\n");
             sb.Append("</form61b:AccountSummDtls>\n");
             return sb.ToString();
         }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -90,32 +91,32 @@ namespace FATCA_Return.XMLClasses
                     DistrictName, POB, City, PostCode, State, CountryCode) == "")
                 return "";
             StringBuilder sb = new StringBuilder();
-            sb.Append("\t<form61b:Address AddressType='" + AddressType + "'>\n");
+            sb.Append("\t<form61b:Address AddressType='" + SecurityElement.Escape(AddressType) + "'>\n");
             if (AddressFree != null && AddressFree != "")
-                sb.Append("\t<form61b:AddressFree>" + AddressFree + "</form61b:AddressFree>\n");
+                sb.Append("\t<form61b:AddressFree>" + SecurityElement.Escape(AddressFree) + "</form61b:AddressFree>\n");
             if (string.Concat(Street, BuildingIdentifier, SuiteIdentifier, FloorIdentifier, DistrictName, POB) != "")
             {
                 sb.Append("\t<form61b:AddressFix>\n");
                 if (Street != null && Street != "")
-                    sb.Append("\t<form61b:Street>" + Street + "</form61b:Street>\n");
+                    sb.Append("\t<form61b:Street>" + SecurityElement.Escape(Street) + "</form61b:Street>\n");
                 if (BuildingIdentifier != null && BuildingIdentifier != "")
-                    sb.Append("\t<form61b:BuildingIdentifier>" + BuildingIdentifier + "</form61b:BuildingIdentifier>\n");
+                    sb.Append("\t<form61b:BuildingIdentifier>" + SecurityElement.Escape(BuildingIdentifier) + "</form61b:BuildingIdentifier>\n");
                 if (SuiteIdentifier != null && SuiteIdentifier != "")
-                    sb.Append("\t<form61b:SuiteIdentifier>" + SuiteIdentifier + "</form61b:SuiteIdentifier>\n");
+                    sb.Append("\t<form61b:SuiteIdentifier>" + SecurityElement.Escape(SuiteIdentifier) + "</form61b:SuiteIdentifier>\n");
                 if (FloorIdentifier != null && FloorIdentifier != "")
-                    sb.Append("\t<form61b:FloorIdentifier>" + FloorIdentifier + "</form61b:FloorIdentifier>\n");
+                    sb.Append("\t<form61b:FloorIdentifier>" + SecurityElement.Escape(FloorIdentifier) + "</form61b:FloorIdentifier>\n");
                 if (DistrictName != null && DistrictName != "")
-                    sb.Append("\t<form61b:DistrictName>" + DistrictName + "</form61b:DistrictName>\n");
+                    sb.Append("\t<form61b:DistrictName>" + SecurityElement.Escape(DistrictName) + "</form61b:DistrictName>\n");
                 if (POB != null && POB != "")
-                    sb.Append("\t<form61b:POB>" + POB + "</form61b:POB>\n");
+                    sb.Append("\t<form61b:POB>" + SecurityElement.Escape(POB) + "</form61b:POB>\n");
                 sb.Append("\t</form61b:AddressFix>\n");
             }
-            sb.Append("\t<form61b:City>" + City + "</form61b:City>\n");
+            sb.Append("\t<form61b:City>" + SecurityElement.Escape(City) + "</form61b:City>\n");
             if (PostCode != null && PostCode != "")
-                sb.Append("\t<form61b:PostCode>" + PostCode + "</form61b:PostCode>\n");
+                sb.Append("\t<form61b:PostCode>" + SecurityElement.Escape(PostCode) + "</form61b:PostCode>\n");
             if (State != null && State != "")
-                sb.Append("\t<form61b:State>" + State + "</form61b:State>\n");
-            sb.Append("\t<form61b:CountryCode>" + CountryCode + "</form61b:CountryCode>\n");
+                sb.Append("\t<form61b:State>" + SecurityElement.Escape(State) + "</form61b:State>\n");
+            sb.Append("\t<form61b:CountryCode>" + SecurityElement.Escape(CountryCode) + "</form61b:CountryCode>\n");
             sb.Append("\t</form61b:Address>\n");
             return sb.ToString();
         }

@@ -1,4 +1,5 @@
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -134,43 +135,43 @@ namespace FATCA_Return.XMLClasses
 
             sb.Append("<form61b:BranchDtls>\n");
 
-            sb.Append("\t<form61b:BranchNumType>" + BranchNumType + "</form61b:BranchNumType>\n");
-            sb.Append("\t<form61b:BranchRefNum>" + BranchRefNum + "</form61b:BranchRefNum>\n");
-            sb.Append("\t<form61b:BranchName>" + BranchName + "</form61b:BranchName>\n");
+            sb.Append("\t<form61b:BranchNumType>" + SecurityElement.Escape(BranchNumType) + "</form61b:BranchNumType>\n");
+            sb.Append("\t<form61b:BranchRefNum>" + SecurityElement.Escape(BranchRefNum) + "</form61b:BranchRefNum>\n");
+            sb.Append("\t<form61b:BranchName>" + SecurityElement.Escape(BranchName) + "</form61b:BranchName>\n");
 
-            sb.Append("\t<form61b:Address>" + Address + "</form61b:Address>\n");
+            sb.Append("\t<form61b:Address>" + SecurityElement.Escape(Address) + "</form61b:Address>\n");
 
-            sb.Append("\t<form61b:CityOrTown>" + CityOrTown + "</form61b:CityOrTown>\n");
-            sb.Append("\t<form61b:PostalCode>" + PostalCode + "</form61b:PostalCode>\n");
-            sb.Append("\t<form61b:State>" + State + "</form61b:State>\n");
-            sb.Append("\t<form61b:CountryCode>" + CountryCode + "</form61b:CountryCode>\n");
+            sb.Append("\t<form61b:CityOrTown>" + SecurityElement.Escape(CityOrTown) + "</form61b:CityOrTown>\n");
+            sb.Append("\t<form61b:PostalCode>" + SecurityElement.Escape(PostalCode) + "</form61b:PostalCode>\n");
+            sb.Append("\t<form61b:State>" + SecurityElement.Escape(State) + "</form61b:State>\n");
+            sb.Append("\t<form61b:CountryCode>" + SecurityElement.Escape(CountryCode) + "</form61b:CountryCode>\n");
 
             // The Phone group depends on STDcode alone. A code with no number writes an empty
             // PhoneNo, and a number with no code writes no Phone element at all.
             if (STDcode != null && STDcode != "")
             {
                 sb.Append("\t<form61b:Phone>\n");
-                sb.Append("\t<form61b:STDcode>" + STDcode + "</form61b:STDcode>\n");
-                sb.Append("\t<form61b:PhoneNo>" + PhoneNo + "</form61b:PhoneNo>\n");
+                sb.Append("\t<form61b:STDcode>" + SecurityElement.Escape(STDcode) + "</form61b:STDcode>\n");
+                sb.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(PhoneNo) + "</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:Phone>\n");
             }
 
             if (MobileNo != null && MobileNo != "")
-                sb.Append("\t<form61b:MobileNo>" + MobileNo + "</form61b:MobileNo>\n");
+                sb.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(MobileNo) + "</form61b:MobileNo>\n");
 
             // The Fax group follows the same rule, keyed on Fax_StdCode only. The markup is built
             // here from this class's own fields rather than through the Fax class.
             if (Fax_StdCode != null && Fax_StdCode != "")
             {
                 sb.Append("\t<form61b:Fax>\n");
-                sb.Append("\t<form61b:STDcode>" + Fax_StdCode + "</form61b:STDcode>\n");
-                sb.Append("\t<form61b:PhoneNo>" + Fax_PhoneNo + "</form61b:PhoneNo>\n");
+                sb.Append("\t<form61b:STDcode>" + SecurityElement.Escape(Fax_StdCode) + "</form61b:STDcode>\n");
+                sb.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(Fax_PhoneNo) + "</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:Fax>\n");
 
             }
 
             if (Email != null && Email != "")
-                sb.Append("\t<form61b:Email>" + Email + "</form61b:Email>\n");
+                sb.Append("\t<form61b:Email>" + SecurityElement.Escape(Email) + "</form61b:Email>\n");
 
             sb.Append("</form61b:BranchDtls>\n");
 

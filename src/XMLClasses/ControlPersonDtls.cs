@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -229,7 +230,7 @@ namespace FATCA_Return.XMLClasses
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:ControlPersonDtls>\n");
 
-            sb.Append("\t<form61b:CtrlPersonType>" + CtrlPersonType + "</form61b:CtrlPersonType>\n");
+            sb.Append("\t<form61b:CtrlPersonType>" + SecurityElement.Escape(CtrlPersonType) + "</form61b:CtrlPersonType>\n");
 
             sb.Append("\t<form61b:CtrlPersonTypeDtl>\n");
 
@@ -242,35 +243,35 @@ namespace FATCA_Return.XMLClasses
             }
 
             if (CustomerID != null && CustomerID != "")
-                sb.Append("\t<form61b:CustomerID>" + CustomerID + "</form61b:CustomerID>\n");
+                sb.Append("\t<form61b:CustomerID>" + SecurityElement.Escape(CustomerID) + "</form61b:CustomerID>\n");
 
             if (FathersName != null && FathersName != "")
-                sb.Append("\t<form61b:FathersName>" + FathersName + "</form61b:FathersName>\n");
+                sb.Append("\t<form61b:FathersName>" + SecurityElement.Escape(FathersName) + "</form61b:FathersName>\n");
 
             if (SpouseName != null && SpouseName != "")
-                sb.Append("\t<form61b:SpouseName>" + SpouseName + "</form61b:SpouseName>\n");
+                sb.Append("\t<form61b:SpouseName>" + SecurityElement.Escape(SpouseName) + "</form61b:SpouseName>\n");
 
-            sb.Append("\t<form61b:Gender>" + Gender + "</form61b:Gender>\n");
+            sb.Append("\t<form61b:Gender>" + SecurityElement.Escape(Gender) + "</form61b:Gender>\n");
 
 
             if (PAN != null && PAN != "")
-                sb.Append("\t<form61b:PAN>" + PAN + "</form61b:PAN>\n");
+                sb.Append("\t<form61b:PAN>" + SecurityElement.Escape(PAN) + "</form61b:PAN>\n");
 
             if (AadhaarNum != null && AadhaarNum != "")
-                sb.Append("\t<form61b:AadhaarNum>" + AadhaarNum + "</form61b:AadhaarNum>\n");
+                sb.Append("\t<form61b:AadhaarNum>" + SecurityElement.Escape(AadhaarNum) + "</form61b:AadhaarNum>\n");
 
-            sb.Append("\t<form61b:IdentificationType>" + IdentificationType + "</form61b:IdentificationType>\n");
+            sb.Append("\t<form61b:IdentificationType>" + SecurityElement.Escape(IdentificationType) + "</form61b:IdentificationType>\n");
 
             if (IdentificationNum != null && IdentificationNum != "")
-                sb.Append("\t<form61b:IdentificationNum>" + IdentificationNum + "</form61b:IdentificationNum>\n");
+                sb.Append("\t<form61b:IdentificationNum>" + SecurityElement.Escape(IdentificationNum) + "</form61b:IdentificationNum>\n");
 
-            sb.Append("\t<form61b:OccupationType>" + OccupationType + "</form61b:OccupationType>\n");
+            sb.Append("\t<form61b:OccupationType>" + SecurityElement.Escape(OccupationType) + "</form61b:OccupationType>\n");
 
             if (Occupation != null && Occupation != "")
-                sb.Append("\t<form61b:Occupation>" + Occupation + "</form61b:Occupation>\n");
+                sb.Append("\t<form61b:Occupation>" + SecurityElement.Escape(Occupation) + "</form61b:Occupation>\n");
 
             if (DOB != null && DOB != "")
-                sb.Append("\t<form61b:DOB>" + DOB + "</form61b:DOB>\n");
+                sb.Append("\t<form61b:DOB>" + SecurityElement.Escape(DOB) + "</form61b:DOB>\n");
 
 
             // Each child returns its own finished fragment. CountryOfResDtls returns "" for an
@@ -296,10 +297,10 @@ namespace FATCA_Return.XMLClasses
             sb.Append("\t<form61b:BirthInfo>\n");
 
             if (PlaceOfBirth != null && PlaceOfBirth != "")
-                sb.Append("\t<form61b:PlaceOfBirth>" + PlaceOfBirth + "</form61b:PlaceOfBirth>\n");
+                sb.Append("\t<form61b:PlaceOfBirth>" + SecurityElement.Escape(PlaceOfBirth) + "</form61b:PlaceOfBirth>\n");
 
             if (SubEntityOfBirth != null && SubEntityOfBirth != "")
-                sb.Append("\t<form61b:SubEntityOfBirth>" + SubEntityOfBirth + "</form61b:SubEntityOfBirth>\n");
+                sb.Append("\t<form61b:SubEntityOfBirth>" + SecurityElement.Escape(SubEntityOfBirth) + "</form61b:SubEntityOfBirth>\n");
 
             // CountryInfo is opened only when at least one of its two children will be written, so
             // it is never emitted empty.
@@ -308,10 +309,10 @@ namespace FATCA_Return.XMLClasses
                 sb.Append("\t<form61b:CountryInfo>\n");
 
                 if (CountryOfBirth != null && CountryOfBirth != "")
-                    sb.Append("\t<form61b:CountryOfBirth>" + CountryOfBirth + "</form61b:CountryOfBirth>\n");
+                    sb.Append("\t<form61b:CountryOfBirth>" + SecurityElement.Escape(CountryOfBirth) + "</form61b:CountryOfBirth>\n");
 
                 if (FormerCountryName != null && FormerCountryName != "")
-                    sb.Append("\t<form61b:FormerCountryName>" + FormerCountryName + "</form61b:FormerCountryName>\n");
+                    sb.Append("\t<form61b:FormerCountryName>" + SecurityElement.Escape(FormerCountryName) + "</form61b:FormerCountryName>\n");
 
                 sb.Append("\t</form61b:CountryInfo>\n");
             }
@@ -343,15 +344,15 @@ namespace FATCA_Return.XMLClasses
                 // The inner PhoneNo element wraps both STDcode and a nested PhoneNo of the same
                 // name.
                 sb.Append("\t<form61b:PhoneNo>\n");
-                sb.Append("\t<form61b:STDcode>" + CPD_Pri_StdCode + "</form61b:STDcode>\n");
-                sb.Append("\t<form61b:PhoneNo>" + CPD_Pri_PhoneNo + "</form61b:PhoneNo>\n");
+                sb.Append("\t<form61b:STDcode>" + SecurityElement.Escape(CPD_Pri_StdCode) + "</form61b:STDcode>\n");
+                sb.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(CPD_Pri_PhoneNo) + "</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:PrimaryContactNo>\n");
             }
             else if (Pri_MobileNo != null && Pri_MobileNo != "")
             {
                 sb.Append("\t<form61b:PrimaryContactNo>\n");
-                sb.Append("\t<form61b:MobileNo>" + Pri_MobileNo + "</form61b:MobileNo>\n");
+                sb.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Pri_MobileNo) + "</form61b:MobileNo>\n");
                 sb.Append("\t</form61b:PrimaryContactNo>\n");
             }
 
@@ -361,20 +362,20 @@ namespace FATCA_Return.XMLClasses
             {
                 sb.Append("\t<form61b:OtherContactNo>\n");
                 sb.Append("\t<form61b:PhoneNo>\n");
-                sb.Append("\t<form61b:STDcode>" + CPD_Oth_StdCode + "</form61b:STDcode>\n");
-                sb.Append("\t<form61b:PhoneNo>" + CPD_Oth_PhoneNo + "</form61b:PhoneNo>\n");
+                sb.Append("\t<form61b:STDcode>" + SecurityElement.Escape(CPD_Oth_StdCode) + "</form61b:STDcode>\n");
+                sb.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(CPD_Oth_PhoneNo) + "</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:PhoneNo>\n");
                 sb.Append("\t</form61b:OtherContactNo>\n");
             }
             else if (Oth_MobileNo != null && Oth_MobileNo != "")
             {
                 sb.Append("\t<form61b:OtherContactNo>\n");
-                sb.Append("\t<form61b:MobileNo>" + Oth_MobileNo + "</form61b:MobileNo>\n");
+                sb.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Oth_MobileNo) + "</form61b:MobileNo>\n");
                 sb.Append("\t</form61b:OtherContactNo>\n");
             }
 
             if (Remarks != null && Remarks != "")
-                sb.Append("\t<form61b:Remarks>" + Remarks + "</form61b:Remarks>\n");
+                sb.Append("\t<form61b:Remarks>" + SecurityElement.Escape(Remarks) + "</form61b:Remarks>\n");
 
             sb.Append("\t</form61b:CtrlPersonTypeDtl>\n");
 

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -18,7 +19,7 @@ namespace FATCA_Return.XMLClasses
         public string GetXml()
         {
             if (CountryOfRes != "" && CountryOfRes != null)
-                return "\t<form61b:CountryOfRes>" + CountryOfRes + "</form61b:CountryOfRes>\n";
+                return "\t<form61b:CountryOfRes>" + SecurityElement.Escape(CountryOfRes) + "</form61b:CountryOfRes>\n";
             else
                 return "";
         }

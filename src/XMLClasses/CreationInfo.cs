@@ -1,6 +1,7 @@
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -46,11 +47,11 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:CreationInfo>\n");
-            sb.Append("\t<form61b:SWVersionNo>" + SWVersionNo + "</form61b:SWVersionNo>\n");
-            sb.Append("\t<form61b:SWCreatedBy>" + SWCreatedBy + "</form61b:SWCreatedBy>\n");
-            sb.Append("\t<form61b:XMLCreatedBy>" + XMLCreatedBy + "</form61b:XMLCreatedBy>\n");
-            sb.Append("\t<form61b:XMLCreationDate>" + XMLCreationDate + "</form61b:XMLCreationDate>\n");
-            sb.Append("\t<form61b:IntermediaryCity>" + IntermediaryCity + "</form61b:IntermediaryCity>\n");
+            sb.Append("\t<form61b:SWVersionNo>" + SecurityElement.Escape(SWVersionNo) + "</form61b:SWVersionNo>\n");
+            sb.Append("\t<form61b:SWCreatedBy>" + SecurityElement.Escape(SWCreatedBy) + "</form61b:SWCreatedBy>\n");
+            sb.Append("\t<form61b:XMLCreatedBy>" + SecurityElement.Escape(XMLCreatedBy) + "</form61b:XMLCreatedBy>\n");
+            sb.Append("\t<form61b:XMLCreationDate>" + SecurityElement.Escape(XMLCreationDate) + "</form61b:XMLCreationDate>\n");
+            sb.Append("\t<form61b:IntermediaryCity>" + SecurityElement.Escape(IntermediaryCity) + "</form61b:IntermediaryCity>\n");
             sb.Append("</form61b:CreationInfo>\n");
             return sb.ToString();
         }

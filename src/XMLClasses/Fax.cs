@@ -1,4 +1,5 @@
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -35,8 +36,8 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:Fax>\n");
-            sb.Append("\t<form61b:STDcode>" + STDcode + "</form61b:STDcode>\n");
-            sb.Append("\t<form61b:PhoneNo>" + PhoneNo + "</form61b:PhoneNo>\n");
+            sb.Append("\t<form61b:STDcode>" + SecurityElement.Escape(STDcode) + "</form61b:STDcode>\n");
+            sb.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(PhoneNo) + "</form61b:PhoneNo>\n");
             sb.Append("</form61b:Fax>\n");
 
             return sb.ToString();

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -52,11 +53,11 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder strbuild = new StringBuilder();
             strbuild.Append("<form61b:Form_Details>\n");
-            strbuild.Append("\t<form61b:FormName>" + FormName + "</form61b:FormName>\n");
-            strbuild.Append("\t<form61b:Description>" + Description + "</form61b:Description>\n");
-            strbuild.Append("\t<form61b:AssessmentYear>" + AssessmentYear + "</form61b:AssessmentYear>\n");
-            strbuild.Append("\t<form61b:SchemaVer>" + SchemaVer + "</form61b:SchemaVer>\n");
-            strbuild.Append("\t<form61b:FormVer>" + FormVer + "</form61b:FormVer>\n");
+            strbuild.Append("\t<form61b:FormName>" + SecurityElement.Escape(FormName) + "</form61b:FormName>\n");
+            strbuild.Append("\t<form61b:Description>" + SecurityElement.Escape(Description) + "</form61b:Description>\n");
+            strbuild.Append("\t<form61b:AssessmentYear>" + SecurityElement.Escape(AssessmentYear) + "</form61b:AssessmentYear>\n");
+            strbuild.Append("\t<form61b:SchemaVer>" + SecurityElement.Escape(SchemaVer) + "</form61b:SchemaVer>\n");
+            strbuild.Append("\t<form61b:FormVer>" + SecurityElement.Escape(FormVer) + "</form61b:FormVer>\n");
             strbuild.Append("</form61b:Form_Details>\n");
             return strbuild.ToString();
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -272,17 +273,17 @@ namespace FATCA_Return.XMLClasses
             // Optional text fields are written only when neither null nor empty. Gender,
             // IdentificationType and OccupationType are not tested and always appear, empty or
             // not.
-            if (CustomerID != null && CustomerID != string.Empty) strbuild.Append("\t<form61b:CustomerID>" + CustomerID + "</form61b:CustomerID>\n");
-            if (FathersName != null && FathersName != string.Empty) strbuild.Append("\t<form61b:FathersName>" + FathersName + "</form61b:FathersName>\n");
-            if (SpouseName != null && SpouseName != string.Empty) strbuild.Append("\t<form61b:SpouseName>" + SpouseName + "</form61b:SpouseName>\n");
-            strbuild.Append("\t<form61b:Gender>" + Gender + "</form61b:Gender>\n");
-            if (PAN != null && PAN != string.Empty) strbuild.Append("\t<form61b:PAN>" + PAN + "</form61b:PAN>\n");
-            if (Aadhaar != null && Aadhaar != string.Empty) strbuild.Append("\t<form61b:AadhaarNum>" + Aadhaar + "</form61b:AadhaarNum>\n");
-            strbuild.Append("\t<form61b:IdentificationType>" + IdentificationType + "</form61b:IdentificationType>\n");
-            if (IdentificationNum != null && IdentificationNum != string.Empty) strbuild.Append("\t<form61b:IdentificationNum>" + IdentificationNum + "</form61b:IdentificationNum>\n");
-            strbuild.Append("\t<form61b:OccupationType>" + OccupationType + "</form61b:OccupationType>\n");
-            if (Occupation != null && Occupation != string.Empty) strbuild.Append("\t<form61b:Occupation>" + Occupation + "</form61b:Occupation>\n");
-            if (DOB != null && DOB != string.Empty) strbuild.Append("\t<form61b:DOB>" + DOB + "</form61b:DOB>\n");
+            if (CustomerID != null && CustomerID != string.Empty) strbuild.Append("\t<form61b:CustomerID>" + SecurityElement.Escape(CustomerID) + "</form61b:CustomerID>\n");
+            if (FathersName != null && FathersName != string.Empty) strbuild.Append("\t<form61b:FathersName>" + SecurityElement.Escape(FathersName) + "</form61b:FathersName>\n");
+            if (SpouseName != null && SpouseName != string.Empty) strbuild.Append("\t<form61b:SpouseName>" + SecurityElement.Escape(SpouseName) + "</form61b:SpouseName>\n");
+            strbuild.Append("\t<form61b:Gender>" + SecurityElement.Escape(Gender) + "</form61b:Gender>\n");
+            if (PAN != null && PAN != string.Empty) strbuild.Append("\t<form61b:PAN>" + SecurityElement.Escape(PAN) + "</form61b:PAN>\n");
+            if (Aadhaar != null && Aadhaar != string.Empty) strbuild.Append("\t<form61b:AadhaarNum>" + SecurityElement.Escape(Aadhaar) + "</form61b:AadhaarNum>\n");
+            strbuild.Append("\t<form61b:IdentificationType>" + SecurityElement.Escape(IdentificationType) + "</form61b:IdentificationType>\n");
+            if (IdentificationNum != null && IdentificationNum != string.Empty) strbuild.Append("\t<form61b:IdentificationNum>" + SecurityElement.Escape(IdentificationNum) + "</form61b:IdentificationNum>\n");
+            strbuild.Append("\t<form61b:OccupationType>" + SecurityElement.Escape(OccupationType) + "</form61b:OccupationType>\n");
+            if (Occupation != null && Occupation != string.Empty) strbuild.Append("\t<form61b:Occupation>" + SecurityElement.Escape(Occupation) + "</form61b:Occupation>\n");
+            if (DOB != null && DOB != string.Empty) strbuild.Append("\t<form61b:DOB>" + SecurityElement.Escape(DOB) + "</form61b:DOB>\n");
             if (Nationalities != null)
             {
                 foreach (NationalityDtls item in Nationalities)
@@ -300,15 +301,15 @@ namespace FATCA_Return.XMLClasses
             // BirthInfo is always written, even when every child below is skipped and it ends up
             // with no content.
             strbuild.Append("\t<form61b:BirthInfo>\n");
-            if (PlaceOfBirth != null && PlaceOfBirth != string.Empty) strbuild.Append("\t<form61b:PlaceOfBirth>" + PlaceOfBirth + "</form61b:PlaceOfBirth>\n");
-            if (SubEntityOfBirth != null && SubEntityOfBirth != string.Empty) strbuild.Append("\t<form61b:SubEntityOfBirth>" + SubEntityOfBirth + "</form61b:SubEntityOfBirth>\n");
+            if (PlaceOfBirth != null && PlaceOfBirth != string.Empty) strbuild.Append("\t<form61b:PlaceOfBirth>" + SecurityElement.Escape(PlaceOfBirth) + "</form61b:PlaceOfBirth>\n");
+            if (SubEntityOfBirth != null && SubEntityOfBirth != string.Empty) strbuild.Append("\t<form61b:SubEntityOfBirth>" + SecurityElement.Escape(SubEntityOfBirth) + "</form61b:SubEntityOfBirth>\n");
             // CountryInfo is written only if at least one of its two children has a value. With
             // both empty, the wrapper is left out rather than written empty.
             if ((CountryOfBirth != null && CountryOfBirth != string.Empty) || (FormerCountryName != string.Empty && FormerCountryName != null))
             {
                 strbuild.Append("\t<form61b:CountryInfo>\n");
-                if (CountryOfBirth != null && CountryOfBirth != string.Empty) strbuild.Append("\t<form61b:CountryOfBirth>" + CountryOfBirth + "</form61b:CountryOfBirth>\n");
-                if (FormerCountryName != null && FormerCountryName != string.Empty) strbuild.Append("\t<form61b:FormerCountryName>" + FormerCountryName + "</form61b:FormerCountryName>\n");
+                if (CountryOfBirth != null && CountryOfBirth != string.Empty) strbuild.Append("\t<form61b:CountryOfBirth>" + SecurityElement.Escape(CountryOfBirth) + "</form61b:CountryOfBirth>\n");
+                if (FormerCountryName != null && FormerCountryName != string.Empty) strbuild.Append("\t<form61b:FormerCountryName>" + SecurityElement.Escape(FormerCountryName) + "</form61b:FormerCountryName>\n");
                 strbuild.Append("\t</form61b:CountryInfo>\n");
             }
             strbuild.Append("\t</form61b:BirthInfo>\n");
@@ -335,15 +336,15 @@ namespace FATCA_Return.XMLClasses
             {
                 strbuild.Append("\t<form61b:PrimaryContactNo>\n");
                 strbuild.Append("\t<form61b:PhoneNo>\n");
-                strbuild.Append("\t<form61b:STDcode>" + Pri_StdCode + "</form61b:STDcode>\n");
-                strbuild.Append("\t<form61b:PhoneNo>" + Pri_PhoneNo + "</form61b:PhoneNo>\n");
+                strbuild.Append("\t<form61b:STDcode>" + SecurityElement.Escape(Pri_StdCode) + "</form61b:STDcode>\n");
+                strbuild.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(Pri_PhoneNo) + "</form61b:PhoneNo>\n");
                 strbuild.Append("\t</form61b:PhoneNo>\n");
                 strbuild.Append("\t</form61b:PrimaryContactNo>\n");
             }
             else if (Pri_MobileNo != null && Pri_MobileNo != string.Empty)
             {
                 strbuild.Append("\t<form61b:PrimaryContactNo>\n");
-                strbuild.Append("\t<form61b:MobileNo>" + Pri_MobileNo + "</form61b:MobileNo>\n");
+                strbuild.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Pri_MobileNo) + "</form61b:MobileNo>\n");
                 strbuild.Append("\t</form61b:PrimaryContactNo>\n");
             }
             // Same choice as for the primary contact: an STD code takes precedence over
@@ -352,18 +353,18 @@ namespace FATCA_Return.XMLClasses
             {
                 strbuild.Append("\t<form61b:OtherContactNo>\n");
                 strbuild.Append("\t<form61b:PhoneNo>\n");
-                strbuild.Append("\t<form61b:STDcode>" + Oth_StdCode + "</form61b:STDcode>\n");
-                strbuild.Append("\t<form61b:PhoneNo>" + Oth_PhoneNo + "</form61b:PhoneNo>\n");
+                strbuild.Append("\t<form61b:STDcode>" + SecurityElement.Escape(Oth_StdCode) + "</form61b:STDcode>\n");
+                strbuild.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(Oth_PhoneNo) + "</form61b:PhoneNo>\n");
                 strbuild.Append("\t</form61b:PhoneNo>\n");
                 strbuild.Append("\t</form61b:OtherContactNo>\n");
             }
             else if (Oth_MobileNo != null && Oth_MobileNo != string.Empty)
             {
                 strbuild.Append("\t<form61b:OtherContactNo>\n");
-                strbuild.Append("\t<form61b:MobileNo>" + Oth_MobileNo + "</form61b:MobileNo>\n");
+                strbuild.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Oth_MobileNo) + "</form61b:MobileNo>\n");
                 strbuild.Append("\t</form61b:OtherContactNo>\n");
             }
-            if (Remarks != null && Remarks != string.Empty) strbuild.Append("\t<form61b:Remarks>" + Remarks + "</form61b:Remarks>\n");
+            if (Remarks != null && Remarks != string.Empty) strbuild.Append("\t<form61b:Remarks>" + SecurityElement.Escape(Remarks) + "</form61b:Remarks>\n");
             strbuild.Append("</form61b:IndividualDtls>\n");
             return strbuild.ToString();
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -221,31 +222,31 @@ namespace FATCA_Return.XMLClasses
             StringBuilder strXML = new StringBuilder();
             strXML.Append("<form61b:LegalEntityDtls>\n");
             // Always written. A null Name yields an empty Name element.
-            strXML.Append("\t<form61b:Name>" + Name + "</form61b:Name>\n");
+            strXML.Append("\t<form61b:Name>" + SecurityElement.Escape(Name) + "</form61b:Name>\n");
             if (NameType != null && NameType != string.Empty)
-                strXML.Append("\t<form61b:NameType>" + NameType + "</form61b:NameType>\n");
+                strXML.Append("\t<form61b:NameType>" + SecurityElement.Escape(NameType) + "</form61b:NameType>\n");
             if (CustomerID != null && CustomerID != string.Empty)
-                strXML.Append("\t<form61b:CustomerID>" + CustomerID + "</form61b:CustomerID>\n");
-            strXML.Append("\t<form61b:HolderTypeUS>" + HolderTypeUS + "</form61b:HolderTypeUS>\n");
-            strXML.Append("\t<form61b:HolderTypeOthrs>" + HolderTypeOthrs + "</form61b:HolderTypeOthrs>\n");
-            strXML.Append("\t<form61b:ConstitutionType>" + ConstitutionType + "</form61b:ConstitutionType>\n");
+                strXML.Append("\t<form61b:CustomerID>" + SecurityElement.Escape(CustomerID) + "</form61b:CustomerID>\n");
+            strXML.Append("\t<form61b:HolderTypeUS>" + SecurityElement.Escape(HolderTypeUS) + "</form61b:HolderTypeUS>\n");
+            strXML.Append("\t<form61b:HolderTypeOthrs>" + SecurityElement.Escape(HolderTypeOthrs) + "</form61b:HolderTypeOthrs>\n");
+            strXML.Append("\t<form61b:ConstitutionType>" + SecurityElement.Escape(ConstitutionType) + "</form61b:ConstitutionType>\n");
             if (DateOfIncorp != null && DateOfIncorp != string.Empty)
-                strXML.Append("\t<form61b:DateOfIncorp>" + DateOfIncorp + "</form61b:DateOfIncorp>\n");
+                strXML.Append("\t<form61b:DateOfIncorp>" + SecurityElement.Escape(DateOfIncorp) + "</form61b:DateOfIncorp>\n");
             if (NatureOfBussiness != null && NatureOfBussiness != string.Empty)
-                strXML.Append("\t<form61b:NatureOfBussiness>" + NatureOfBussiness + "</form61b:NatureOfBussiness>\n");
+                strXML.Append("\t<form61b:NatureOfBussiness>" + SecurityElement.Escape(NatureOfBussiness) + "</form61b:NatureOfBussiness>\n");
             if (Code != null && Code != string.Empty)
-                strXML.Append("\t<form61b:Code>" + Code + "</form61b:Code>\n");
+                strXML.Append("\t<form61b:Code>" + SecurityElement.Escape(Code) + "</form61b:Code>\n");
             if (PAN != null && PAN != string.Empty)
-                strXML.Append("\t<form61b:PAN>" + PAN + "</form61b:PAN>\n");
-            strXML.Append("\t<form61b:IdentificationType>" + IdentificationType + "</form61b:IdentificationType>\n");
+                strXML.Append("\t<form61b:PAN>" + SecurityElement.Escape(PAN) + "</form61b:PAN>\n");
+            strXML.Append("\t<form61b:IdentificationType>" + SecurityElement.Escape(IdentificationType) + "</form61b:IdentificationType>\n");
             if (IdentificationNum != null && IdentificationNum != string.Empty)
-                strXML.Append("\t<form61b:IdentificationNum>" + IdentificationNum + "</form61b:IdentificationNum>\n");
+                strXML.Append("\t<form61b:IdentificationNum>" + SecurityElement.Escape(IdentificationNum) + "</form61b:IdentificationNum>\n");
             if (IdentifyCountry != null && IdentifyCountry != string.Empty)
-                strXML.Append("\t<form61b:IdentifyCountry>" + IdentifyCountry + "</form61b:IdentifyCountry>\n");
+                strXML.Append("\t<form61b:IdentifyCountry>" + SecurityElement.Escape(IdentifyCountry) + "</form61b:IdentifyCountry>\n");
             if (IncorpPlace != null && IncorpPlace != string.Empty)
-                strXML.Append("\t<form61b:IncorpPlace>" + IncorpPlace + "</form61b:IncorpPlace>\n");
+                strXML.Append("\t<form61b:IncorpPlace>" + SecurityElement.Escape(IncorpPlace) + "</form61b:IncorpPlace>\n");
             if (IncorpCountry != null && IncorpCountry != string.Empty)
-                strXML.Append("\t<form61b:IncorpCountry>" + IncorpCountry + "</form61b:IncorpCountry>\n");
+                strXML.Append("\t<form61b:IncorpCountry>" + SecurityElement.Escape(IncorpCountry) + "</form61b:IncorpCountry>\n");
                 // Child lists stay null when Setvalue saw no rows, so each list is checked before
                 // looping. All residence entries come first, then all TINs, then all addresses.
                 // Each child writes its own fragment.
@@ -279,8 +280,8 @@ namespace FATCA_Return.XMLClasses
                     strXML.Append("\t<form61b:PrimaryContactNo>\n");
 
                     strXML.Append("\t<form61b:PhoneNo>\n");
-                    strXML.Append("\t<form61b:STDcode>" + LED_Pri_StdCode + "</form61b:STDcode>\n");
-                    strXML.Append("\t<form61b:PhoneNo>" + LED_Pri_PhoneNo + "</form61b:PhoneNo>\n");
+                    strXML.Append("\t<form61b:STDcode>" + SecurityElement.Escape(LED_Pri_StdCode) + "</form61b:STDcode>\n");
+                    strXML.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(LED_Pri_PhoneNo) + "</form61b:PhoneNo>\n");
                     strXML.Append("\t</form61b:PhoneNo>\n");
 
                     strXML.Append("\t</form61b:PrimaryContactNo>\n");
@@ -288,7 +289,7 @@ namespace FATCA_Return.XMLClasses
                 else if (Pri_MobileNo != null && Pri_MobileNo != string.Empty)
                 {
                     strXML.Append("\t<form61b:PrimaryContactNo>\n");
-                    strXML.Append("\t<form61b:MobileNo>" + Pri_MobileNo + "</form61b:MobileNo>\n");
+                    strXML.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Pri_MobileNo) + "</form61b:MobileNo>\n");
                     strXML.Append("\t</form61b:PrimaryContactNo>\n");
                 }
                 // Uses the same precedence for the other contact: STD code first, mobile only as a
@@ -298,8 +299,8 @@ namespace FATCA_Return.XMLClasses
                     strXML.Append("\t<form61b:OtherContactNo>\n");
 
                     strXML.Append("\t<form61b:PhoneNo>\n");
-                    strXML.Append("\t<form61b:STDcode>" + LED_Oth_StdCode +"</form61b:STDcode>\n");
-                    strXML.Append("\t<form61b:PhoneNo>" + LED_Oth_PhoneNo + "</form61b:PhoneNo>\n");
+                    strXML.Append("\t<form61b:STDcode>" + SecurityElement.Escape(LED_Oth_StdCode) +"</form61b:STDcode>\n");
+                    strXML.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(LED_Oth_PhoneNo) + "</form61b:PhoneNo>\n");
                     strXML.Append("\t</form61b:PhoneNo>\n");
 
                     strXML.Append("\t</form61b:OtherContactNo>\n");
@@ -307,12 +308,12 @@ namespace FATCA_Return.XMLClasses
                 else if (Oth_MobileNo != null && Oth_MobileNo != string.Empty)
                 {
                     strXML.Append("\t<form61b:OtherContactNo>\n");
-                    strXML.Append("\t<form61b:MobileNo>" + Oth_MobileNo + "</form61b:MobileNo>\n");
+                    strXML.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(Oth_MobileNo) + "</form61b:MobileNo>\n");
                     strXML.Append("\t</form61b:OtherContactNo>\n");
                 }
                 
                 if (Remarks != null && Remarks != string.Empty)
-                    strXML.Append("\t<form61b:Remarks>" + Remarks + "</form61b:Remarks>\n");
+                    strXML.Append("\t<form61b:Remarks>" + SecurityElement.Escape(Remarks) + "</form61b:Remarks>\n");
                 strXML.Append("</form61b:LegalEntityDtls>\n");
             return strXML.ToString();
         }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -103,30 +104,30 @@ namespace FATCA_Return.XMLClasses
                 )
             {
                 if (NameType != null && NameType != string.Empty)
-                    strXML.Append("\t<form61b:Name nameType='" + NameType + "'>\n");
+                    strXML.Append("\t<form61b:Name nameType='" + SecurityElement.Escape(NameType) + "'>\n");
                 else
                     strXML.Append("\t<form61b:Name>\n");
                 // Always true here, because the outer test already requires a non-empty Name.
                 if (Name != null && Name != string.Empty)
-                    strXML.Append("\t<form61b:Name>" + Name + "</form61b:Name>\n");
+                    strXML.Append("\t<form61b:Name>" + SecurityElement.Escape(Name) + "</form61b:Name>\n");
                 if (PrecedingTitle != null && PrecedingTitle != string.Empty)
-                    strXML.Append("\t<form61b:PrecedingTitle>" + PrecedingTitle + "</form61b:PrecedingTitle>\n");
+                    strXML.Append("\t<form61b:PrecedingTitle>" + SecurityElement.Escape(PrecedingTitle) + "</form61b:PrecedingTitle>\n");
                 if (Title != null && Title != string.Empty)
-                    strXML.Append("\t<form61b:Title>" + Title + "</form61b:Title>\n");
+                    strXML.Append("\t<form61b:Title>" + SecurityElement.Escape(Title) + "</form61b:Title>\n");
                 if (FirstName != null && FirstName != string.Empty)
-                    strXML.Append("\t<form61b:FirstName>" + FirstName + "</form61b:FirstName>\n");
+                    strXML.Append("\t<form61b:FirstName>" + SecurityElement.Escape(FirstName) + "</form61b:FirstName>\n");
                 if (MiddleName != null && MiddleName != string.Empty)
-                    strXML.Append("\t<form61b:MiddleName>" + MiddleName + "</form61b:MiddleName>\n");
+                    strXML.Append("\t<form61b:MiddleName>" + SecurityElement.Escape(MiddleName) + "</form61b:MiddleName>\n");
                 if (NamePrefix != null && NamePrefix != string.Empty)
-                    strXML.Append("\t<form61b:NamePrefix>" + NamePrefix + "</form61b:NamePrefix>\n");
+                    strXML.Append("\t<form61b:NamePrefix>" + SecurityElement.Escape(NamePrefix) + "</form61b:NamePrefix>\n");
                 if (LastName != null && LastName != string.Empty)
-                    strXML.Append("\t<form61b:LastName>" + LastName + "</form61b:LastName>\n");
+                    strXML.Append("\t<form61b:LastName>" + SecurityElement.Escape(LastName) + "</form61b:LastName>\n");
                 if (GenerationIdentifier != null && GenerationIdentifier != string.Empty)
-                    strXML.Append("\t<form61b:GenerationIdentifier>" + GenerationIdentifier + "</form61b:GenerationIdentifier>\n");
+                    strXML.Append("\t<form61b:GenerationIdentifier>" + SecurityElement.Escape(GenerationIdentifier) + "</form61b:GenerationIdentifier>\n");
                 if (Suffix != null && Suffix != string.Empty)
-                    strXML.Append("\t<form61b:Suffix>" + Suffix + "</form61b:Suffix>\n");
+                    strXML.Append("\t<form61b:Suffix>" + SecurityElement.Escape(Suffix) + "</form61b:Suffix>\n");
                 if (GeneralSuffix != null && GeneralSuffix != string.Empty)
-                    strXML.Append("\t<form61b:GeneralSuffix>" + GeneralSuffix + "</form61b:GeneralSuffix>\n");
+                    strXML.Append("\t<form61b:GeneralSuffix>" + SecurityElement.Escape(GeneralSuffix) + "</form61b:GeneralSuffix>\n");
                 return strXML.Append("\t</form61b:Name>\n").ToString();
             }
             else

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -19,7 +20,7 @@ namespace FATCA_Return.XMLClasses
         public string GetXml()
         {
             if (Nationality != null && Nationality != string.Empty)
-                return "\t<form61b:Nationality>" + Nationality + "</form61b:Nationality>\n";
+                return "\t<form61b:Nationality>" + SecurityElement.Escape(Nationality) + "</form61b:Nationality>\n";
             else
                 return string.Empty;
         }

@@ -1,5 +1,6 @@
 using System.Text;
 using System.ComponentModel.DataAnnotations;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -37,8 +38,8 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder strXML = new StringBuilder();
             strXML.Append("<form61b:Phone>\n");
-            strXML.Append("\t<form61b:STDcode>" + STDcode + "</form61b:STDcode>\n");
-            strXML.Append("\t<form61b:PhoneNo>" + PhoneNo + "</form61b:PhoneNo>\n");
+            strXML.Append("\t<form61b:STDcode>" + SecurityElement.Escape(STDcode) + "</form61b:STDcode>\n");
+            strXML.Append("\t<form61b:PhoneNo>" + SecurityElement.Escape(PhoneNo) + "</form61b:PhoneNo>\n");
             strXML.Append("</form61b:Phone>\n");
             return strXML.ToString();
         }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -73,21 +74,21 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:PricipalOffcrDtls>\n");
-            sb.Append("\t<form61b:Name>" + Name + "</form61b:Name>\n");
-            sb.Append("\t<form61b:Designation>" + Designation + "</form61b:Designation>\n");
-            sb.Append("\t<form61b:Address>" + Address + "</form61b:Address>\n");
-            sb.Append("\t<form61b:CityOrTown>" + CityOrTown + "</form61b:CityOrTown>\n");
-            sb.Append("\t<form61b:PostalCode>" + PostalCode + "</form61b:PostalCode>\n");
-            sb.Append("\t<form61b:State>" + State + "</form61b:State>\n");
-            sb.Append("\t<form61b:CountryCode>" + CountryCode + "</form61b:CountryCode>\n");
+            sb.Append("\t<form61b:Name>" + SecurityElement.Escape(Name) + "</form61b:Name>\n");
+            sb.Append("\t<form61b:Designation>" + SecurityElement.Escape(Designation) + "</form61b:Designation>\n");
+            sb.Append("\t<form61b:Address>" + SecurityElement.Escape(Address) + "</form61b:Address>\n");
+            sb.Append("\t<form61b:CityOrTown>" + SecurityElement.Escape(CityOrTown) + "</form61b:CityOrTown>\n");
+            sb.Append("\t<form61b:PostalCode>" + SecurityElement.Escape(PostalCode) + "</form61b:PostalCode>\n");
+            sb.Append("\t<form61b:State>" + SecurityElement.Escape(State) + "</form61b:State>\n");
+            sb.Append("\t<form61b:CountryCode>" + SecurityElement.Escape(CountryCode) + "</form61b:CountryCode>\n");
             if (ObjPhone.STDcode != null && ObjPhone.STDcode != "")
                 sb.Append(ObjPhone.GetXml());
             if (MobileNo != null && MobileNo != "")
-                sb.Append("\t<form61b:MobileNo>" + MobileNo + "</form61b:MobileNo>\n");
+                sb.Append("\t<form61b:MobileNo>" + SecurityElement.Escape(MobileNo) + "</form61b:MobileNo>\n");
             if (ObjFax.STDcode != null && ObjFax.STDcode != "")
                 sb.Append(ObjFax.GetXml());
             if (Email != null && Email != "")
-                sb.Append("\t<form61b:Email>" + Email + "</form61b:Email>\n");
+                sb.Append("\t<form61b:Email>" + SecurityElement.Escape(Email) + "</form61b:Email>\n");
             sb.Append("</form61b:PricipalOffcrDtls>\n");
             return sb.ToString();
         }

@@ -1,4 +1,5 @@
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -28,9 +29,9 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:ReportSpec>\n");
-            sb.Append("\t<form61b:ReportSlNo>" + ReportSlNo + "</form61b:ReportSlNo>\n");
+            sb.Append("\t<form61b:ReportSlNo>" + SecurityElement.Escape(ReportSlNo) + "</form61b:ReportSlNo>\n");
             if (OriginalRptSlNo != null && OriginalRptSlNo != "")
-                sb.Append("\t<form61b:OriginalRptSlNo>" + OriginalRptSlNo + "</form61b:OriginalRptSlNo>\n");
+                sb.Append("\t<form61b:OriginalRptSlNo>" + SecurityElement.Escape(OriginalRptSlNo) + "</form61b:OriginalRptSlNo>\n");
             sb.Append("</form61b:ReportSpec>\n");
             return sb.ToString();
         }

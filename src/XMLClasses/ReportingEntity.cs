@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -48,13 +49,13 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:ReportingEntity>\n");
-            sb.Append("\t<form61b:Name>" + Name + "</form61b:Name>\n");
-            sb.Append("\t<form61b:ITDREIN>" + ITDREIN + "</form61b:ITDREIN>\n");
+            sb.Append("\t<form61b:Name>" + SecurityElement.Escape(Name) + "</form61b:Name>\n");
+            sb.Append("\t<form61b:ITDREIN>" + SecurityElement.Escape(ITDREIN) + "</form61b:ITDREIN>\n");
             if (GIIN != null && GIIN != "")
-                sb.Append("\t<form61b:GIIN>" + GIIN + "</form61b:GIIN>\n");
+                sb.Append("\t<form61b:GIIN>" + SecurityElement.Escape(GIIN) + "</form61b:GIIN>\n");
             if (RegistrationNo != null && RegistrationNo != "")
-                sb.Append("\t<form61b:RegistrationNo>" + RegistrationNo + "</form61b:RegistrationNo>\n");
-            sb.Append("\t<form61b:ReportingEntityCategory>" + ReportingEntityCategory + "</form61b:ReportingEntityCategory>\n");
+                sb.Append("\t<form61b:RegistrationNo>" + SecurityElement.Escape(RegistrationNo) + "</form61b:RegistrationNo>\n");
+            sb.Append("\t<form61b:ReportingEntityCategory>" + SecurityElement.Escape(ReportingEntityCategory) + "</form61b:ReportingEntityCategory>\n");
             sb.Append("</form61b:ReportingEntity>\n");
             return sb.ToString();
         }

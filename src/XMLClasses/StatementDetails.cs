@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -66,16 +67,16 @@ namespace FATCA_Return.XMLClasses
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<form61b:StatementDetails>\n");
-            sb.Append("\t<form61b:StatementType>" + StatementType + "</form61b:StatementType>\n");
-            sb.Append("\t<form61b:StatementNumber>" + StatementNumber + "</form61b:StatementNumber>\n");
+            sb.Append("\t<form61b:StatementType>" + SecurityElement.Escape(StatementType) + "</form61b:StatementType>\n");
+            sb.Append("\t<form61b:StatementNumber>" + SecurityElement.Escape(StatementNumber) + "</form61b:StatementNumber>\n");
             if (OrgStatementId != null && OrgStatementId != "")
-                sb.Append("\t<form61b:OrgStatementId>" + OrgStatementId + "</form61b:OrgStatementId>\n");
+                sb.Append("\t<form61b:OrgStatementId>" + SecurityElement.Escape(OrgStatementId) + "</form61b:OrgStatementId>\n");
             if (CorrectionReason != null && CorrectionReason != "")
-                sb.Append("\t<form61b:CorrectionReason>" + CorrectionReason + "</form61b:CorrectionReason>\n");
-            sb.Append("\t<form61b:StatementDate>" + StatementDate + "</form61b:StatementDate>\n");
-            sb.Append("\t<form61b:ReportingPeriod>" + ReportingPeriod + "</form61b:ReportingPeriod>\n");
-            sb.Append("\t<form61b:ReportType>" + ReportType + "</form61b:ReportType>\n");
-            sb.Append("\t<form61b:NoOfReports>" + NoOfReports + "</form61b:NoOfReports>\n");
+                sb.Append("\t<form61b:CorrectionReason>" + SecurityElement.Escape(CorrectionReason) + "</form61b:CorrectionReason>\n");
+            sb.Append("\t<form61b:StatementDate>" + SecurityElement.Escape(StatementDate) + "</form61b:StatementDate>\n");
+            sb.Append("\t<form61b:ReportingPeriod>" + SecurityElement.Escape(ReportingPeriod) + "</form61b:ReportingPeriod>\n");
+            sb.Append("\t<form61b:ReportType>" + SecurityElement.Escape(ReportType) + "</form61b:ReportType>\n");
+            sb.Append("\t<form61b:NoOfReports>" + SecurityElement.Escape(NoOfReports) + "</form61b:NoOfReports>\n");
             sb.Append("</form61b:StatementDetails>\n");
             return sb.ToString();
         }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Security;
 
 namespace FATCA_Return.XMLClasses
 {
@@ -27,8 +28,8 @@ namespace FATCA_Return.XMLClasses
             if (TIN == null || TIN == "")
                 return "";
             if (TinIssueCountry != null && TinIssueCountry != "")
-                return "\t<form61b:TIN TinIssueCountry='" + TinIssueCountry + "'>" + TIN + "</form61b:TIN>\n";
-            return "\t<form61b:TIN>" + TIN + "</form61b:TIN>\n";
+                return "\t<form61b:TIN TinIssueCountry='" + SecurityElement.Escape(TinIssueCountry) + "'>" + SecurityElement.Escape(TIN) + "</form61b:TIN>\n";
+            return "\t<form61b:TIN>" + SecurityElement.Escape(TIN) + "</form61b:TIN>\n";
         }
 
         /// <summary>

@@ -48,14 +48,21 @@ namespace FATCA_Return.Tests
         public void HoldersStayWithTheirOwnReportAndEmptyOptionalElementsAreLeftOut()
         {
             InsertReturn();
+            Insert("IndividualDtls", "PartBReportDetails_Id", "1", "IDName", "Meena Rao", "IDFirstName", "Meena", "IDLastName", "Rao",
+                "IDGender", "F", "IDIdentificationType", "I", "IDOccupationType", "S", "IDBirthDate", new DateTime(1982, 6, 7));
 
             Generate("Rules61B");
 
             XDocument doc = XDocument.Load(Path.Combine(DataFolder, "Rules61B.xml"));
             List<XElement> reports = doc.Root.Elements(F + "PartBReportDetails").ToList();
             Assert.Equal(2, reports.Count);
-            Assert.Equal(new[] { "IndividualDtls" }, reports[0].Elements(F + "AccountHolder").Elements().Select(e => e.Name.LocalName));
-            Assert.Equal("Asha", reports[0].Descendants(F + "FirstName").Single().Value);
+            // A joint account: each holder carries its own name, nationality, TIN and address only.
+            List<XElement> holders = reports[0].Elements(F + "AccountHolder").Elements().ToList();
+            Assert.Equal(new[] { "IndividualDtls", "IndividualDtls" }, holders.Select(e => e.Name.LocalName));
+            Assert.Equal(new[] { "Asha" }, holders[0].Descendants(F + "FirstName").Select(e => e.Value));
+            Assert.Single(holders[0].Elements(F + "TIN"));
+            Assert.Equal(new[] { "Meena" }, holders[1].Descendants(F + "FirstName").Select(e => e.Value));
+            Assert.Empty(holders[1].Elements(F + "TIN"));
             Assert.Empty(reports[0].Elements(F + "ControlPersonDtls"));
             Assert.Equal(new[] { "LegalEntityDtls" }, reports[1].Elements(F + "AccountHolder").Elements().Select(e => e.Name.LocalName));
             Assert.Equal("Ravi", reports[1].Descendants(F + "FirstName").Single().Value);
@@ -66,6 +73,26 @@ namespace FATCA_Return.Tests
             foreach (string name in new[] { "GIIN", "Phone", "Fax", "Email", "OriginalRptSlNo", "ClosureDate", "AddressFix", "PAN", "Remarks" })
                 Assert.Empty(doc.Descendants(F + name));
             Assert.DoesNotContain(doc.Descendants(), e => !e.HasElements && e.Value == "" && e.Name != F + "BirthInfo");
+        }
+
+        [Fact]
+        public void MarkupCharactersAndAccentsInValuesComeOutAsTheyAre()
+        {
+            InsertReturn();
+            TestDb.Exec("UPDATE PartBReportDetails SET BDBranchName = 'Fort & <Main>', ADAccountHolderName = 'Jürgen Müller'");
+            TestDb.Exec("UPDATE IndividualDtls SET IDLastName = 'Rao & Sons'");
+            TestDb.Exec("UPDATE LegalEntityDtls SET LEDNameOfTheEntity = 'Trust & Co'");
+            TestDb.Exec("UPDATE ControlPersonDtls SET CPDLastName = 'Iyer <Jr>'");
+
+            Generate("Markup61B");
+
+            XDocument doc = XDocument.Load(Path.Combine(DataFolder, "Markup61B.xml"));
+            Assert.Equal("Fort & <Main>", doc.Descendants(F + "BranchName").First().Value);
+            Assert.Equal("Jürgen Müller", doc.Descendants(F + "AccountHolderName").First().Value);
+            Assert.Equal("Rao & Sons", doc.Descendants(F + "IndividualDtls").Descendants(F + "LastName").Single().Value);
+            Assert.Equal("Trust & Co", doc.Descendants(F + "LegalEntityDtls").Descendants(F + "Name").First().Value);
+            Assert.Equal("Iyer <Jr>", doc.Descendants(F + "ControlPersonDtls").Descendants(F + "LastName").Single().Value);
+            Assert.Equal("Success", TestDb.Scalar("SELECT STATUS FROM TBL_HISTORY WHERE OUTPUT_FILE = @f", "@f", "Markup61B.xml"));
         }
 
         /// <summary>Runs the job as FrmGenerateInstance joins it.</summary>
