@@ -82,11 +82,11 @@ namespace FATCA_Return
                 int iPartBNo = 0, iPartBIndNo = 0, iPartBLegNo = 0, iPartBCtrlNo = 0;
                 float dAccPer = 0;
 
-                // Column counts match the widths written below. 32 columns fill A..AF. 46 columns
+                // Column counts match the widths written below. 33 columns fill A..AG. 46 columns
                 // fill A..AT. For legal entities, A..AH covers indices 0..33, the highest index
                 // PartBLegalEntityDtls writes. For control persons, A..AU covers indices 0..46,
                 // the highest index PartBControlPersonDtls writes.
-                string[,] lstPartBAD = new string[iPartB, 32];
+                string[,] lstPartBAD = new string[iPartB, 33];
                 string[,] lstPartBID = new string[iNoInd, 46];
                 string[,] lstPartBLD = new string[iNoLeg, 35];
                 string[,] lstPartBCD = new string[iNoCtrlPer, 50];                
@@ -148,7 +148,7 @@ namespace FATCA_Return
                                         break;
                                     case "AccountSummDtls":
                                         if (xelePartBRD.HasAttributes)
-                                            lstPartBAD[iPartBNo, 30] = xelePartBRD.Attribute("currCode").Value;
+                                            lstPartBAD[iPartBNo, 32] = xelePartBRD.Attribute("currCode").Value;
                                         PartBAccountSummDtls(lstPartBAD, iPartBNo, xelePartBRD);
                                         break;
                                     // One AccountHolder can hold several IndividualDtls or
@@ -201,23 +201,24 @@ namespace FATCA_Return
                     if (iProgress > 20) bgWorker.ReportProgress(iProgress);
                 }
                 // Account data starts at row 6, so n accounts fill rows 6 to 5 + n. For example, 3
-                // accounts give A6:AF8. Value2 takes the 2-D array in one call, row by row,
-                // instead of writing cell by cell.
-                Excel.Range ExlRange = tWsPartBAcc.get_Range("A6", "AF" + (5 + iPartBNo));
-                ExlRange.Value2 = lstPartBAD;
+                // accounts give A6:AG8. Value2 takes the 2-D array in one call, row by row,
+                // instead of writing cell by cell. A sheet with no rows is left as it is, since
+                // its range would run up into the header row.
+                Excel.Range ExlRange = tWsPartBAcc.get_Range("A6", "AG" + (5 + iPartBNo));
+                if (iPartBNo > 0) ExlRange.Value2 = lstPartBAD;
 
                 // Individual, legal and control person sheets start data at row 5. For example, 2
                 // individuals give A5:AT6.
                 Excel.Range ExlRng = tWsPartBInd.get_Range("A5", "AT" + (4 + iPartBIndNo));
-                ExlRng.Value2 = lstPartBID;
+                if (iPartBIndNo > 0) ExlRng.Value2 = lstPartBID;
 
                 // Column AH is index 33, the Remarks column of a legal entity row.
                 Excel.Range ExlRge = tWsPartBLeg.get_Range("A5", "AH" + (4 + iPartBLegNo));
-                ExlRge.Value2 = lstPartBLD;
+                if (iPartBLegNo > 0) ExlRge.Value2 = lstPartBLD;
 
                 // Column AU is index 46, the Remarks column of a control person row.
                 Excel.Range ExlRgc = tWsPartBCtrlPer.get_Range("A5", "AU" + (4 + iPartBCtrlNo));
-                ExlRgc.Value2 = lstPartBCD;
+                if (iPartBCtrlNo > 0) ExlRgc.Value2 = lstPartBCD;
                 // The old output is removed first, so SaveAs never meets an existing file at that
                 // path.
                 if (System.IO.File.Exists(StrExcelFileOut))

@@ -120,19 +120,19 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// Writes a 2-D array into the range's cells row by row, as far as both reach. A null entry
-        /// leaves its cell empty.
+        /// Writes a 2-D array into the range's cells row by row. A null entry leaves its cell empty;
+        /// as in Excel, the cells of the range that the array does not reach get #N/A.
         /// </summary>
         public object Value2
         {
             set
             {
                 object[,] values = (object[,])value;
-                int rows = Math.Min(range.RowCount(), values.GetLength(0));
-                int columns = Math.Min(range.ColumnCount(), values.GetLength(1));
-                for (int row = 0; row < rows; row++)
-                    for (int column = 0; column < columns; column++)
-                        if (values[row, column] != null)
+                for (int row = 0; row < range.RowCount(); row++)
+                    for (int column = 0; column < range.ColumnCount(); column++)
+                        if (row >= values.GetLength(0) || column >= values.GetLength(1))
+                            range.Cell(row + 1, column + 1).Value = "#N/A";
+                        else if (values[row, column] != null)
                             range.Cell(row + 1, column + 1).Value = values[row, column];
             }
         }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using ClosedXML.Excel;
 using Xunit;
 
@@ -66,6 +68,37 @@ namespace FATCA_Return.Tests
                 Assert.Equal("C", controlPersons.Cell("B5").GetString());
                 Assert.Equal("Ravi", controlPersons.Cell("F5").GetString());
             }
+            File.Delete(output);
+        }
+
+        [Fact]
+        public void SummaryCurrencyKeepsItsOwnColumnAndASheetWithNoRowsKeepsItsHeaders()
+        {
+            GenerateXmlTests.InsertReturn();
+            GenerateXmlTests.Generate("Currency61B");
+            string xml = Path.Combine(Path.GetTempPath(), "fatca-currency-" + Guid.NewGuid().ToString("N") + ".xml");
+            string output = Path.ChangeExtension(xml, ".xlsx");
+            XNamespace f = "http://incometaxindiaefiling.gov.in/Form61B";
+            XDocument doc = XDocument.Load(Path.Combine(GenerateXmlTests.DataFolder, "Currency61B.xml"));
+            XElement summary = doc.Descendants(f + "AccountSummDtls").First();
+            summary.Add(new XAttribute("currCode", "USD"), new XElement(f + "AmtCredToAcc", "75"));
+            doc.Descendants(f + "ControlPersonDtls").Remove();
+            doc.Save(xml);
+
+            using (new MessageBoxCloser())
+                new ClsRendering().XmlToExcelRendering(xml, output, new BackgroundWorker { WorkerReportsProgress = true });
+
+            using (XLWorkbook book = new XLWorkbook(output))
+            {
+                IXLWorksheet accounts = book.Worksheet("Part B Account");
+                Assert.Equal("75", accounts.Cell("AE6").GetString());
+                Assert.Equal("USD", accounts.Cell("AG6").GetString());
+
+                IXLWorksheet controlPersons = book.Worksheet("Part B Controlling Persons");
+                Assert.Equal("ReportSlNo", controlPersons.Cell("A4").GetString());
+                Assert.True(controlPersons.Row(5).IsEmpty());
+            }
+            File.Delete(xml);
             File.Delete(output);
         }
     }
