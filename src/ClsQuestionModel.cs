@@ -34,7 +34,7 @@ namespace FATCA_Return
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally { }
             return tblRecords;
         }//GetQuestion

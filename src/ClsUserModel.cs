@@ -114,6 +114,7 @@ namespace FATCA_Return
             }
             catch (Exception)
             {
+                throw;
             }
             finally { }
         }
@@ -258,7 +259,7 @@ namespace FATCA_Return
             }
             catch (Exception)
             {
-                return false;
+                throw;
             }
             finally { }
         }

@@ -105,9 +105,16 @@ namespace FATCA_Return
 
         private void BtnChangePassword_Click(object sender, EventArgs e)
         {
-            using (FrmChangePassword objChangePassword = new FrmChangePassword())
+            try
             {
-                objChangePassword.ShowDialog(this);
+                using (FrmChangePassword objChangePassword = new FrmChangePassword())
+                {
+                    objChangePassword.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowAndLogError(ex, "GetQuesttion");
             }
         }
 

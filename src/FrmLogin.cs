@@ -52,9 +52,16 @@ namespace FATCA_Return
 
         private void BtnForgotPassword_Click(object sender, EventArgs e)
         {
-            using (FrmForgotPassword objFrmForgotPassword = new FrmForgotPassword())
+            try
             {
-                objFrmForgotPassword.ShowDialog();
+                using (FrmForgotPassword objFrmForgotPassword = new FrmForgotPassword())
+                {
+                    objFrmForgotPassword.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The questions could not be read: " + ex.Message, "Forgot Password", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -44,13 +44,21 @@ namespace FATCA_Return
                 MessageBox.Show("Password and Confirm Password do not match");
                 return;
             }
-            if (objClsUserModel.FunPubIsUserAlreadyExists(objClsUserModel.PropPubStrLoginId, 0))
+            try
             {
-                MessageBox.Show("Login Id already exists");
+                if (objClsUserModel.FunPubIsUserAlreadyExists(objClsUserModel.PropPubStrLoginId, 0))
+                {
+                    MessageBox.Show("Login Id already exists");
+                    return;
+                }
+
+                objClsUserModel.FunPubVoidInsertUser();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The user could not be created: " + ex.Message);
                 return;
             }
-
-            objClsUserModel.FunPubVoidInsertUser();
             MessageBox.Show("User created");
             Close();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Xunit;
 
 namespace FATCA_Return.Tests
@@ -55,6 +56,22 @@ namespace FATCA_Return.Tests
 
             Assert.True(new ClsUserModel().FunPubIsUserAlreadyExists(loginId, 0));
             Assert.False(new ClsUserModel().FunPubIsUserAlreadyExists(loginId + "x", 0));
+        }
+
+        [Fact]
+        public void FailedInsertAndUnreadableQuestionsAreReportedNotSwallowed()
+        {
+            string loginId = NewUser("Secret1");
+            ClsUserModel objDuplicate = new ClsUserModel { PropPubStrName = "Other", PropPubStrLoginId = loginId, PropPubStrPassword = "Secret2" };
+
+            Assert.ThrowsAny<Exception>(() => objDuplicate.FunPubVoidInsertUser());
+            Assert.True(LogsIn(loginId, "Secret1"));
+
+            // The database does not answer.
+            ClsQuestionModel objQuestions = new ClsQuestionModel();
+            typeof(ClsQuestionModel).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(objQuestions, "server=127.0.0.1;port=1;database=fatca_test;uid=fatca;pwd=fatca;SslMode=None");
+            Assert.ThrowsAny<Exception>(() => objQuestions.GetQuesttion());
         }
 
         [Fact]
