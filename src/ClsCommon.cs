@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -53,7 +54,8 @@ namespace FATCA_Return
 
         public string[,] FunPubDTQueryOnExcelWithDatareaderPartB(string ParamStrExcelFile, string ParamStrQuery)
         {
-            string[,] arrayString = new string[600000, 34];
+            List<string[]> lstRows = new List<string[]>();
+            int intColumns = 0;
 
             using (MySqlConnection myConnection = new MySqlConnection(connectionString))
             {
@@ -62,17 +64,22 @@ namespace FATCA_Return
                 using (MySqlCommand myComm = new MySqlCommand(ParamStrQuery, myConnection))
                 {
                     dr = myComm.ExecuteReader();
-                    int i = 0;
+                    intColumns = dr.FieldCount;
                     while (dr.Read())
                     {
+                        string[] arrRow = new string[intColumns];
                         for (int j = 0; j < dr.FieldCount; j++)
                         {
-                            arrayString[i, j] = dr[j].ToString();
+                            arrRow[j] = dr[j].ToString();
                         }
-                        i++;
+                        lstRows.Add(arrRow);
                     }
                 }
             }
+            string[,] arrayString = new string[lstRows.Count, intColumns];
+            for (int i = 0; i < lstRows.Count; i++)
+                for (int j = 0; j < intColumns; j++)
+                    arrayString[i, j] = lstRows[i][j];
             return arrayString;
         }
         

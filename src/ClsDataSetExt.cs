@@ -45,12 +45,12 @@ namespace FATCA_Return
             List<string> TagNames;
 
             ListElements = XEle.Elements().ToList();
-            XEle.Elements().Remove();
 
             DataTable Dt = Ds.Tables[XEle.Name.LocalName];   
             
             if (Dt != null)
             {
+                XEle.Elements().Remove();
                 TagNames = new List<string>();
                 // Add Tags and Columns of DataTable to a List & sort by Ordinal of Dataset
                 foreach (DataColumn Clmn in Dt.Columns.OfType<DataColumn>().OrderBy(a => a.Ordinal))

@@ -190,6 +190,7 @@ namespace FATCA_Return
             DataTable DTable = new DataTable();
             MySqlDataAdapter Adapter = new MySqlDataAdapter(Query, connection);
             Adapter.Fill(DTable);
+            connection.Close();
             ClsReturn obj = new ClsReturn();
             // If several active rows share the ReturnID, only the first is used.
             if (DTable.Rows.Count > 0)

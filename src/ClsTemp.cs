@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Text;
 
 namespace FATCA_Return
@@ -26,7 +27,7 @@ namespace FATCA_Return
         }
 
         /// <summary>
-        /// Leaves LstClsSubject null, and GetXml then throws after writing the opening tag.
+        /// Leaves LstClsSubject null, and GetXml then writes the record with no subjects.
         /// </summary>
         public ClsTemp(int id, string name, string address, int phone, string email)
         {
@@ -46,15 +47,15 @@ namespace FATCA_Return
 
         /// <summary>
         /// Writes the opening text, then each subject's GetXml text in list order, then
-        /// "&lt;/ClsTemp&gt;". Encoding.ASCII turns any non-ASCII character into '?'.
+        /// "&lt;/ClsTemp&gt;", in UTF-8.
         /// </summary>
         public void GetXml(string File)
         {
 
             StringBuilder sbClsTemp = new StringBuilder();
             // tAddress and tPhone are not written, and the cMark attribute carries tEmail.
-            sbClsTemp.Append("<ClsTemp id=" + this.tId + " Name=" + this.tName + " cMark=" + this.tEmail + "  >");
-            byte[] ClsTempArray = System.Text.Encoding.ASCII.GetBytes(sbClsTemp.ToString());
+            sbClsTemp.Append("<ClsTemp id='" + this.tId + "' Name='" + SecurityElement.Escape(this.tName) + "' cMark='" + SecurityElement.Escape(this.tEmail) + "'  >");
+            byte[] ClsTempArray = System.Text.Encoding.UTF8.GetBytes(sbClsTemp.ToString());
 
             // FileMode.Append creates the file if it is absent and never truncates it, so repeated
             // calls add more records to the same file.
@@ -65,16 +66,19 @@ namespace FATCA_Return
                     inputStream.CopyTo(outputStream);
                 }
 
-                this.LstClsSubject.ForEach(delegate (ClsSubject e)
+                if (this.LstClsSubject != null)
                 {
-                    byte[] ClsSubjectArray = System.Text.Encoding.ASCII.GetBytes(e.GetXml());
-                    using (System.IO.MemoryStream inputStream = new System.IO.MemoryStream(ClsSubjectArray))
+                    this.LstClsSubject.ForEach(delegate (ClsSubject e)
                     {
-                        inputStream.CopyTo(outputStream);
-                    }
-                });
+                        byte[] ClsSubjectArray = System.Text.Encoding.UTF8.GetBytes(e.GetXml());
+                        using (System.IO.MemoryStream inputStream = new System.IO.MemoryStream(ClsSubjectArray))
+                        {
+                            inputStream.CopyTo(outputStream);
+                        }
+                    });
+                }
 
-                byte[] ClsTempEndArray = System.Text.Encoding.ASCII.GetBytes("</ClsTemp>");
+                byte[] ClsTempEndArray = System.Text.Encoding.UTF8.GetBytes("</ClsTemp>");
                 using (System.IO.MemoryStream inputStream = new System.IO.MemoryStream(ClsTempEndArray))
                 {
                     inputStream.CopyTo(outputStream);
@@ -112,7 +116,7 @@ namespace FATCA_Return
         {
 
             StringBuilder sbClsSubject = new StringBuilder();
-            sbClsSubject.Append(" <form61b:CreationInfo><form61b:SWVersionNo> " + this.cId + " </form61b:SWVersionNo>=" + this.cName + " cMark=" + this.cMarks + "  ></ClsSubject>");
+            sbClsSubject.Append(" <ClsSubject id='" + this.cId + "' Name='" + SecurityElement.Escape(this.cName) + "' cMark='" + this.cMarks + "'  ></ClsSubject>");
             return sbClsSubject.ToString();
         }
 
