@@ -33,8 +33,8 @@ namespace FATCA_Return
                 //Getting XSD file Path from FATCA folder
                 string XSDPathModified = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "Form61B_Modified.xsd";
                 string XSDPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFile;
-                string XSDPath1 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFileSecondary;
-                string XSDPath3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "EnumTypes.xsd";
+                string XSDPathSecondary = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFileSecondary;
+                string XSDPathEnumTypes = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "EnumTypes.xsd";
 
                 //Getting Queries for Genreating XML files from database
                 IEnumerable<ClsQuery> objQueries = new ClsQuerries(ReportId).FunPubSelectAll();
@@ -138,10 +138,10 @@ namespace FATCA_Return
                         // the schema check below sees them in that order.
                         DataRow[] drIndDtls = dtAccountHolder.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
-                        foreach (DataRow dr1 in drIndDtls)
+                        foreach (DataRow drInd in drIndDtls)
                         {
                             IndividualDtls IndDtls = new IndividualDtls();
-                            IndDtls.Setvalue(dr1, new[] { dr1 });
+                            IndDtls.Setvalue(drInd, new[] { drInd });
                             // Each individual or legal-entity holder is written inside its own
                             // AccountHolder element.
                             byte[] individualArr = Encoding.UTF8.GetBytes("<form61b:AccountHolder>\n" + IndDtls.GetXml() + "</form61b:AccountHolder>\n");
@@ -153,27 +153,27 @@ namespace FATCA_Return
 
                         DataRow[] drLegalDtls = dtLegalEntityDtls.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
-                        foreach (DataRow dr2 in drLegalDtls)
+                        foreach (DataRow drLegal in drLegalDtls)
                         {
                             LegalEntityDtls LegalDtls = new LegalEntityDtls();
-                            LegalDtls.Setvalue(dr2, new[] { dr2 });
-                            byte[] individualArr = Encoding.UTF8.GetBytes("<form61b:AccountHolder>\n" + LegalDtls.GetXml() + "</form61b:AccountHolder>\n");
-                            using (MemoryStream msIndividual = new MemoryStream(individualArr))
+                            LegalDtls.Setvalue(drLegal, new[] { drLegal });
+                            byte[] legalArr = Encoding.UTF8.GetBytes("<form61b:AccountHolder>\n" + LegalDtls.GetXml() + "</form61b:AccountHolder>\n");
+                            using (MemoryStream msLegal = new MemoryStream(legalArr))
                             {
-                                msIndividual.CopyTo(stream);
+                                msLegal.CopyTo(stream);
                             }
                         }
 
                         DataRow[] drControlInd = dtControlPerson.Select("PartBReportDetails_Id = '" + strPartBId + "'");
 
-                        foreach (DataRow dr2 in drControlInd)
+                        foreach (DataRow drControl in drControlInd)
                         {
                             ControlPersonDtls ControlPerson = new ControlPersonDtls();
-                            ControlPerson.Setvalue(dr2, new[] { dr2 });
-                            byte[] individualArr = Encoding.UTF8.GetBytes(ControlPerson.GetXml());
-                            using (MemoryStream msIndividual = new MemoryStream(individualArr))
+                            ControlPerson.Setvalue(drControl, new[] { drControl });
+                            byte[] controlPersonArr = Encoding.UTF8.GetBytes(ControlPerson.GetXml());
+                            using (MemoryStream msControlPerson = new MemoryStream(controlPersonArr))
                             {
-                                msIndividual.CopyTo(stream);
+                                msControlPerson.CopyTo(stream);
                             }
                         }
 
@@ -184,10 +184,10 @@ namespace FATCA_Return
                         }
                     }
                     //Part B End
-                    byte[] reportid = Encoding.UTF8.GetBytes("</form61b:FORM61B>");
-                    using (MemoryStream ms1 = new MemoryStream(reportid))
+                    byte[] rootEndArr = Encoding.UTF8.GetBytes("</form61b:FORM61B>");
+                    using (MemoryStream msRootEnd = new MemoryStream(rootEndArr))
                     {
-                        ms1.CopyTo(stream);
+                        msRootEnd.CopyTo(stream);
                     }
                 }
                 //Set Temp File Path
@@ -204,9 +204,9 @@ namespace FATCA_Return
                 // The secondary schema, the main schema and EnumTypes.xsd are loaded together
                 // before the temp file is checked.
                 ClsXsdValidator objXsdValidator = new ClsXsdValidator();
-                objXsdValidator.AddSchema(XSDPath1);
+                objXsdValidator.AddSchema(XSDPathSecondary);
                 objXsdValidator.AddSchema(XSDPath);
-                objXsdValidator.AddSchema(XSDPath3);
+                objXsdValidator.AddSchema(XSDPathEnumTypes);
                 bool SchemaValidated = objXsdValidator.IsValid(OutputFilePath);
 
                 // On failure the generated file is still moved into the data folder and copied to

@@ -14,12 +14,12 @@ namespace FATCA_Return
         {
             XDocument XDocForm = XDocument.Load(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\" + ConfigurationManager.AppSettings["Path"] + ParamStrReportType + @"\XML_MappingNew.xml");
 
-            return from xml2 in XDocForm.Descendants("Parent")
+            return from xParent in XDocForm.Descendants("Parent")
                    select new ClsParentMapping()
                    {
-                       PropPubStrParentTag = xml2.Attribute("Tag").Value,
-                       PropPubIntQueryId = int.Parse(xml2.Attribute("QueryId").Value.Trim() == string.Empty ? "0" : xml2.Attribute("QueryId").Value),
-                       PropPubLstChildMap = FunPriGetChildMappingsFromXElement(xml2)
+                       PropPubStrParentTag = xParent.Attribute("Tag").Value,
+                       PropPubIntQueryId = int.Parse(xParent.Attribute("QueryId").Value.Trim() == string.Empty ? "0" : xParent.Attribute("QueryId").Value),
+                       PropPubLstChildMap = FunPriGetChildMappingsFromXElement(xParent)
                    };
 
         }//FunPubGetParentMappings
