@@ -204,21 +204,21 @@ namespace FATCA_Return
                 // accounts give A6:AG8. Value2 takes the 2-D array in one call, row by row,
                 // instead of writing cell by cell. A sheet with no rows is left as it is, since
                 // its range would run up into the header row.
-                Excel.Range ExlRange = tWsPartBAcc.get_Range("A6", "AG" + (5 + iPartBNo));
-                if (iPartBNo > 0) ExlRange.Value2 = lstPartBAD;
+                Excel.Range ExlRngAcc = tWsPartBAcc.get_Range("A6", "AG" + (5 + iPartBNo));
+                if (iPartBNo > 0) ExlRngAcc.Value2 = lstPartBAD;
 
                 // Individual, legal and control person sheets start data at row 5. For example, 2
                 // individuals give A5:AT6.
-                Excel.Range ExlRng = tWsPartBInd.get_Range("A5", "AT" + (4 + iPartBIndNo));
-                if (iPartBIndNo > 0) ExlRng.Value2 = lstPartBID;
+                Excel.Range ExlRngInd = tWsPartBInd.get_Range("A5", "AT" + (4 + iPartBIndNo));
+                if (iPartBIndNo > 0) ExlRngInd.Value2 = lstPartBID;
 
                 // Column AH is index 33, the Remarks column of a legal entity row.
-                Excel.Range ExlRge = tWsPartBLeg.get_Range("A5", "AH" + (4 + iPartBLegNo));
-                if (iPartBLegNo > 0) ExlRge.Value2 = lstPartBLD;
+                Excel.Range ExlRngLeg = tWsPartBLeg.get_Range("A5", "AH" + (4 + iPartBLegNo));
+                if (iPartBLegNo > 0) ExlRngLeg.Value2 = lstPartBLD;
 
                 // Column AU is index 46, the Remarks column of a control person row.
-                Excel.Range ExlRgc = tWsPartBCtrlPer.get_Range("A5", "AU" + (4 + iPartBCtrlNo));
-                if (iPartBCtrlNo > 0) ExlRgc.Value2 = lstPartBCD;
+                Excel.Range ExlRngCtrlPer = tWsPartBCtrlPer.get_Range("A5", "AU" + (4 + iPartBCtrlNo));
+                if (iPartBCtrlNo > 0) ExlRngCtrlPer.Value2 = lstPartBCD;
                 // The old output is removed first, so SaveAs never meets an existing file at that
                 // path.
                 if (System.IO.File.Exists(StrExcelFileOut))
@@ -1032,7 +1032,7 @@ namespace FATCA_Return
             {
                 // The array has 24 rows and one column to match the 24 cells of B3:B26. A
                 // different shape would not line up with the range.
-                string[,] lstPaPerLess = new string[24, 1];
+                string[,] lstPartA = new string[24, 1];
 
                 foreach (XElement xelePA in xele.Elements())
                 {
@@ -1044,19 +1044,19 @@ namespace FATCA_Return
                                 switch (xeleRE.Name.LocalName)
                                 {
                                     case "Name":
-                                        lstPaPerLess[0, 0] = xeleRE.Value;
+                                        lstPartA[0, 0] = xeleRE.Value;
                                         break;
                                     case "ITDREIN":
-                                        lstPaPerLess[1, 0] = xeleRE.Value;
+                                        lstPartA[1, 0] = xeleRE.Value;
                                         break;
                                     case "GIIN":
-                                        lstPaPerLess[2, 0] = xeleRE.Value;
+                                        lstPartA[2, 0] = xeleRE.Value;
                                         break;
                                     case "RegistrationNo":
-                                        lstPaPerLess[3, 0] = xeleRE.Value;
+                                        lstPartA[3, 0] = xeleRE.Value;
                                         break;
                                     case "ReportingEntityCategory":
-                                        lstPaPerLess[4, 0] = xeleRE.Value;
+                                        lstPartA[4, 0] = xeleRE.Value;
                                         break;
                                 }
                             }
@@ -1067,28 +1067,28 @@ namespace FATCA_Return
                                 switch (xeleSD.Name.LocalName)
                                 {
                                     case "StatementType":
-                                        lstPaPerLess[5, 0] = xeleSD.Value;
+                                        lstPartA[5, 0] = xeleSD.Value;
                                         break;
                                     case "StatementNumber":
-                                        lstPaPerLess[6, 0] = xeleSD.Value;
+                                        lstPartA[6, 0] = xeleSD.Value;
                                         break;
                                     case "OrgStatementId":
-                                        lstPaPerLess[7, 0] = xeleSD.Value;
+                                        lstPartA[7, 0] = xeleSD.Value;
                                         break;
                                     case "CorrectionReason":
-                                        lstPaPerLess[8, 0] = xeleSD.Value;
+                                        lstPartA[8, 0] = xeleSD.Value;
                                         break;
                                     case "StatementDate":
-                                        lstPaPerLess[9, 0] = xeleSD.Value;
+                                        lstPartA[9, 0] = xeleSD.Value;
                                         break;
                                     case "ReportingPeriod":
-                                        lstPaPerLess[10, 0] = xeleSD.Value;
+                                        lstPartA[10, 0] = xeleSD.Value;
                                         break;
                                     case "ReportType":
-                                        lstPaPerLess[11, 0] = xeleSD.Value;
+                                        lstPartA[11, 0] = xeleSD.Value;
                                         break;
                                     case "NoOfReports":
-                                        lstPaPerLess[12, 0] = xeleSD.Value;
+                                        lstPartA[12, 0] = xeleSD.Value;
                                         break;
                                 }
                             }
@@ -1100,37 +1100,37 @@ namespace FATCA_Return
                                 {
 
                                     case "Name":
-                                        lstPaPerLess[13, 0] = xelePD.Value;
+                                        lstPartA[13, 0] = xelePD.Value;
                                         break;
                                     case "Designation":
-                                        lstPaPerLess[14, 0] = xelePD.Value;
+                                        lstPartA[14, 0] = xelePD.Value;
                                         break;
                                     case "Address":
-                                        lstPaPerLess[15, 0] = xelePD.Value;
+                                        lstPartA[15, 0] = xelePD.Value;
                                         break;
                                     case "CityOrTown":
-                                        lstPaPerLess[16, 0] = xelePD.Value;
+                                        lstPartA[16, 0] = xelePD.Value;
                                         break;
                                     case "PostalCode":
-                                        lstPaPerLess[17, 0] = xelePD.Value;
+                                        lstPartA[17, 0] = xelePD.Value;
                                         break;
                                     case "State":
-                                        lstPaPerLess[18, 0] = xelePD.Value;
+                                        lstPartA[18, 0] = xelePD.Value;
                                         break;
                                     case "CountryCode":
-                                        lstPaPerLess[19, 0] = xelePD.Value;
+                                        lstPartA[19, 0] = xelePD.Value;
                                         break;
                                     case "Phone":
-                                        lstPaPerLess[20, 0] = xelePD.Value;
+                                        lstPartA[20, 0] = xelePD.Value;
                                         break;
                                     case "MobileNo":
-                                        lstPaPerLess[21, 0] = xelePD.Value;
+                                        lstPartA[21, 0] = xelePD.Value;
                                         break;
                                     case "Fax":
-                                        lstPaPerLess[22, 0] = xelePD.Value;
+                                        lstPartA[22, 0] = xelePD.Value;
                                         break;
                                     case "Email":
-                                        lstPaPerLess[23, 0] = xelePD.Value;
+                                        lstPartA[23, 0] = xelePD.Value;
                                         break;
                                 }
                             }
@@ -1138,8 +1138,8 @@ namespace FATCA_Return
                     }
                 }
                 // This writes the whole column in one call. Entries never set stay null.
-                Excel.Range ExlRngGInfo = WsPA.get_Range("B3", "B26");
-                ExlRngGInfo.Value2 = lstPaPerLess;
+                Excel.Range ExlRngPartA = WsPA.get_Range("B3", "B26");
+                ExlRngPartA.Value2 = lstPartA;
             }
             catch (Exception exc)
             {
