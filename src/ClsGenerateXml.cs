@@ -263,7 +263,7 @@ namespace FATCA_Return
                     "ErrorFile_" + FrmGenerateInstance.strOuputFileName + ".xml",
                     "SchemaError(s)_" + FrmGenerateInstance.strOuputFileName + ".xml");
 
-                objInstanceInfo.FunAddFileInfo(FrmLogin.UserId, time, FrmGenerateInstance.selectedText, "Success", FrmGenerateInstance.strOuputFileName + ".xml", newFile);
+                objInstanceInfo.FunAddFileInfo(FrmLogin.UserId, time, FrmGenerateInstance.ReturnName, "Success", FrmGenerateInstance.strOuputFileName + ".xml", newFile);
 
 
                 MessageBox.Show("XML File Generated Successfully !", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -15,7 +15,6 @@ namespace FATCA_Return
     {
         public static string ReturnID;
         public static string ReturnName;
-        public static string selectedText;
         public static string strOuputFileName;
         public static string TxtOutputPathText;
 
@@ -48,9 +47,8 @@ namespace FATCA_Return
             }
             try
             {
-                selectedText = CmbReturn.Text;
-                ReturnName = selectedText;
-                ReturnID = new ClsGetGeneralData().fnGetSelectedReturnId(selectedText);
+                ReturnName = CmbReturn.Text;
+                ReturnID = new ClsGetGeneralData().fnGetSelectedReturnId(ReturnName);
                 strOuputFileName = TxtFileName.Text.Trim();
                 TxtOutputPathText = TxtOutputPath.Text.Trim();
 

@@ -101,7 +101,6 @@ namespace FATCA_Return.Tests
             FrmLogin.UserId = "tester";
             FrmGenerateInstance.ReturnID = "1001";
             FrmGenerateInstance.ReturnName = "Form 61B";
-            FrmGenerateInstance.selectedText = "Form 61B";
             FrmGenerateInstance.strOuputFileName = fileName;
             FrmGenerateInstance.TxtOutputPathText = ChosenFolder;
             Directory.CreateDirectory(ChosenFolder);
