@@ -12,7 +12,7 @@ namespace FATCA_Return
         XDocument XDoc;
         public ClsDataSetExt InitXDoc(string ReturnId)
         {
-            XDoc = XDocument.Load(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\" + ConfigurationManager.AppSettings["Path"] + ReturnId + "\\" + "CustOrdinal.xml");
+            XDoc = XDocument.Load(AppDomain.CurrentDomain.BaseDirectory + "\\" + ConfigurationManager.AppSettings["Path"] + ReturnId + "\\" + "CustOrdinal.xml");
             return this;
         }        
 
@@ -41,10 +41,9 @@ namespace FATCA_Return
         private XElement ReorderXmlByDSOrdinal(DataSet Ds, XElement XEle)
         {
             
-            List<XElement> ListElements = new List<XElement>();
             List<string> TagNames;
 
-            ListElements = XEle.Elements().ToList();
+            List<XElement> ListElements = XEle.Elements().ToList();
 
             DataTable Dt = Ds.Tables[XEle.Name.LocalName];   
             

@@ -26,15 +26,13 @@ namespace FATCA_Return
             BGWorker.ReportProgress(50, "XML Generation Started . . . !");
             try
             {
-                //Getting Report Name
+                //Getting Report
                 ClsReport objReport = new ClsReports().FunPubSelectByReportId(int.Parse(ReportId));
-                string strReportName = objReport.PropPubStrReportName;
 
                 //Getting XSD file Path from FATCA folder
-                string XSDPathModified = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "Form61B_Modified.xsd";
-                string XSDPath = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFile;
-                string XSDPathSecondary = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFileSecondary;
-                string XSDPathEnumTypes = AppDomain.CurrentDomain.BaseDirectory.ToString() + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "EnumTypes.xsd";
+                string XSDPath = AppDomain.CurrentDomain.BaseDirectory + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFile;
+                string XSDPathSecondary = AppDomain.CurrentDomain.BaseDirectory + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + objReport.PropPubStrXSDFileSecondary;
+                string XSDPathEnumTypes = AppDomain.CurrentDomain.BaseDirectory + ConfigurationManager.AppSettings["Path"] + ReportId + "/" + "EnumTypes.xsd";
 
                 //Getting Queries for Genreating XML files from database
                 IEnumerable<ClsQuery> objQueries = new ClsQuerries(ReportId).FunPubSelectAll();
@@ -54,7 +52,6 @@ namespace FATCA_Return
                 XMLClasses.Fax Fax = new XMLClasses.Fax();
 
                 //Fetching data from our DB i.e. PartADetails
-                string strPartASelect = objQueries.First(a => a.PropPubIntQueryId == 1).PropPubStrQuery;
                 // The Part A query (id 1) feeds ReportingEntity, StatementDetails and the
                 // principal officer details.
                 DataTable dtPartADetails = new ClsCommon().FunPubDTQuery(objQueries.First(a => a.PropPubIntQueryId == 1).PropPubStrQuery);
@@ -191,10 +188,8 @@ namespace FATCA_Return
                     }
                 }
                 //Set Temp File Path
-                string timestamp = string.Empty;
                 // The time is taken once here and stored with the file record.
                 DateTime time = DateTime.Now;
-                timestamp = time.ToString("yyyyMMddHHmmss");
 
                 string newFile = strFolderPath + "/" + FrmGenerateInstance.strOuputFileName + ".xml";
 

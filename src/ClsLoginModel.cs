@@ -47,7 +47,7 @@ namespace FATCA_Return
             catch (Exception ex)
             {
                 ClsLogger objClsLogger = new ClsLogger();
-                objClsLogger.fnLogErrorInDB(ex.Message.ToString(), "FunPubBoolUserAuthentication", ex);
+                objClsLogger.fnLogErrorInDB(ex.Message, "FunPubBoolUserAuthentication", ex);
                 return false;
             }
             finally

@@ -12,7 +12,7 @@ namespace FATCA_Return
     {
         public IEnumerable<ClsParentMapping> FunPubGetParentMappings(string ParamStrReportType)
         {
-            XDocument XDocForm = XDocument.Load(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\" + ConfigurationManager.AppSettings["Path"] + ParamStrReportType + @"\XML_MappingNew.xml");
+            XDocument XDocForm = XDocument.Load(AppDomain.CurrentDomain.BaseDirectory + "\\" + ConfigurationManager.AppSettings["Path"] + ParamStrReportType + @"\XML_MappingNew.xml");
 
             return from xParent in XDocForm.Descendants("Parent")
                    select new ClsParentMapping()

@@ -12,7 +12,7 @@ namespace FATCA_Return
 
         public ClsQuerries(string ParamStrReportType)
         {
-            ROStrQueryFilePath = AppDomain.CurrentDomain.BaseDirectory.ToString() + "/" + ConfigurationManager.AppSettings["Path"] + @"/1001/XML_Query.xml";
+            ROStrQueryFilePath = AppDomain.CurrentDomain.BaseDirectory + "/" + ConfigurationManager.AppSettings["Path"] + @"/1001/XML_Query.xml";
         }//Constructor
 
         public IEnumerable<ClsQuery> FunPubSelectAll()

@@ -17,7 +17,6 @@ namespace FATCA_Return
         /// </summary>
         public DataTable GetQuesttion()
         {
-            DataSet dsQuestions = new DataSet();
             DataTable tblRecords = new DataTable();
 
             try
@@ -28,8 +27,6 @@ namespace FATCA_Return
 
                     using (MySqlCommand objMySqlCommand = new MySqlCommand("SELECT * FROM TBLQUESTIONS", objConnection))
                     {
-                        MySqlDataAdapter sda = new MySqlDataAdapter("SELECT * FROM TBLQUESTIONS", objConnection);
-
                         tblRecords.Load(objMySqlCommand.ExecuteReader());
                     }
                 }

@@ -42,14 +42,14 @@ namespace FATCA_Return
             {
                 // The Path setting is appended as it stands, so it must end with a '/' for
                 // the template path to resolve.
-                string sTemplateFilePath = AppDomain.CurrentDomain.BaseDirectory.ToString() +
+                string sTemplateFilePath = AppDomain.CurrentDomain.BaseDirectory +
                                            System.Configuration.ConfigurationManager.AppSettings["Path"] +
                                            @"1001/FORM16B Rendering.xlsx";
                 myExcelApplication = new Excel.ApplicationClass();
                 // The template is opened with links not updated and the read-only recommendation
                 // ignored. Only the in-memory copy is changed.
-                myExcelWorkbook = myExcelApplication.Workbooks.Open(sTemplateFilePath, 0, false, 5, (object)"", (object)"", true,
-                                              Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, (object)null, (object)null);
+                myExcelWorkbook = myExcelApplication.Workbooks.Open(sTemplateFilePath, 0, false, 5, "", "", true,
+                                              Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, null, null);
 
                 // The template must contain all six sheets under exactly these names; a lookup by
                 // a missing name fails.

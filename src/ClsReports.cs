@@ -20,7 +20,7 @@ namespace FATCA_Return
 
             // The file name is appended straight after the Path setting, so Path must end with a
             // separator. For example, "Config/" gives BaseDirectory/Config/XML_Report.xml.
-            XDocument xmlForm = XDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "/" + System.Configuration.ConfigurationManager.AppSettings["Path"] + "XML_Report.xml");
+            XDocument xmlForm = XDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "/" + System.Configuration.ConfigurationManager.AppSettings["Path"] + "XML_Report.xml");
             return from xForm in xmlForm.Descendants("Row")
                    select new ClsReport()
                    {

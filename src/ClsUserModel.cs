@@ -85,9 +85,8 @@ namespace FATCA_Return
         private int maxId()
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_User.xml");
-            XElement xEmp = new XElement("Document");
             int UserId = xDoc.Descendants("Row").Select(emp => int.Parse(emp.Attribute("UserId").Value)).Max();
-            return UserId = UserId + 1;
+            return UserId + 1;
         }
 
         private string connectionString = System.Configuration.ConfigurationManager.AppSettings["MySqlConnStr"];

@@ -98,7 +98,6 @@ namespace FATCA_Return
         }
          private void writeErrorFile(List<ClsErrorMsg> ErrorList)
         {
-            string dt = System.DateTime.Now.ToString().Replace('/', '_').Replace(':', '_');
             string TempErrXmlPath =  ConfigurationSettings.AppSettings["XmlDataBasePath"]+ "/" + FrmGenerateInstance.ReturnID + "/SchemaError(s)_"+FrmGenerateInstance.strOuputFileName + ".xml";
 
 
